@@ -1,0 +1,18 @@
+namespace WM5Pearl.PearlUserControls.Damage
+{
+    using WM5Pearl.Classes;
+    using WM5Pearl.PearlUserControls.Common;
+
+	using Microsoft.CompactFramework.Design;
+
+	public class IdVehicleDamage : IdVehicle
+	{
+        public IdVehicleDamage()
+        { }
+
+		#region Destructor
+        protected override void Dispose( bool disposing )
+		{}
+		#endregion
+	}
+}

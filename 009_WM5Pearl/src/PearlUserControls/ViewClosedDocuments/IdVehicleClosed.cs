@@ -1,0 +1,18 @@
+namespace WM5Pearl.PearlUserControls.ViewClosedDocuments
+{
+    using WM5Pearl.Classes;
+    using WM5Pearl.PearlUserControls.Common;
+
+    using Microsoft.CompactFramework.Design;
+
+    public class IdVehicleClosed : IdVehicle
+	{
+        public IdVehicleClosed()
+        { }
+
+		#region Destructor
+        protected override void Dispose( bool disposing )
+		{}
+		#endregion
+	}
+}

@@ -1,0 +1,10 @@
+namespace VelreNexMessageLibrary.NetworkWakeUp
+{
+    /// <summary>
+    /// Forces network activity before messages are sent.
+    /// </summary>
+    public interface INetworkWakeUp
+    {
+        void WakeUp();
+    }
+}

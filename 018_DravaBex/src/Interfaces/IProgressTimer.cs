@@ -1,0 +1,11 @@
+namespace DravaBex.Interfaces
+{
+    public interface IProgressTimer
+    {
+        void Reset();
+        /// <summary>
+        /// Milliseconds since the last Reset.
+        /// </summary>
+        long Milliseconds { get; }
+    }
+}
