@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using WM5Pearl.Initialisation;
-using WM5PearlClassLibrary.Security;
 using WM5PearlClassLibrary;
 using WM5Pearl.PearlUserControls;
 using WM5Pearl.Navigation;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using WM5Pearl.Initialisation;
 using WM5PearlClassLibrary;
-using WM5PearlClassLibrary.Enums;
 using PCMerlin.Properties;
 using WM5Pearl.Navigation;
 

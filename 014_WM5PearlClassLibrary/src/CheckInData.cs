@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using WM5PearlClassLibrary.CounterProducts;
 using WM5PearlClassLibrary.Printing;
 
@@ -483,6 +484,16 @@ namespace WM5PearlClassLibrary
         {
             get { return brand; }
             set { brand = value; }
+        }
+
+        private List<ChargeItem> chargeItems = new List<ChargeItem>();
+
+        /// <summary>
+        /// The charge item of the given type, or null when the check-in holds none.
+        /// </summary>
+        public ChargeItem GetChargeItem(ChargeItem.ChargeItemType itemType)
+        {
+            return chargeItems.Find(item => item.ChargeIdentifier == itemType);
         }
 
         public CheckInData()

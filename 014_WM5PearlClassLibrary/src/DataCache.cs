@@ -14,7 +14,7 @@ namespace WM5PearlClassLibrary
         /// <summary>
         /// The enumeration of currently supported processes in the system.
         /// </summary>
-        public enum CurrentProcessEnum { NotSelected, CheckIn, DamageMaintenance, CollectionCheckIn, ViewClosed, FuelRecon, Admin, LogOff, ReadyLine };
+        public enum CurrentProcessEnum { NotSelected, CheckIn, DamageMaintenance, CollectionCheckIn, ViewClosed, FuelRecon, Admin, LogOff, ReadyLine, CheckinWithoutRes, Backloading, Shunting, CheckOut, Research, TieOut, Claims, RETURN, ALTER_DAMAGE, VIEW_TRANSACTIONS };
         /// <summary>
         /// Every field here is static, so this state is shared by the whole process and persists
         /// until it is reset.

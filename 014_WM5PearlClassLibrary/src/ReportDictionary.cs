@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using ChargeItem;
+using static WM5PearlClassLibrary.ChargeItem;
 using System;
 
 namespace WM5PearlClassLibrary

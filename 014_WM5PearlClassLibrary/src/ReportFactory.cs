@@ -91,7 +91,7 @@ namespace WM5PearlClassLibrary
                                                         0,                               // int indent
                                                         1,                               // int heading
                                                         ChargeItem.ChargeItemType.RentersName,
-                                                        rentalAgreement.RAName,          // string value
+                                                        rentalAgreement.CustomerName,          // string value
                                                         false,                          // bool skipIfEmpty
                                                         true));                         // bool supressHeading - No Heading Text
             
@@ -185,7 +185,7 @@ namespace WM5PearlClassLibrary
             double refuelAmount;
             if (refuelCharge != null)
             {
-                refuelAmount = refuelCharge.ChargeTaxAmount;
+                refuelAmount = refuelCharge.ChargeTaxableAmount;
 
                 returnValue.Lines.Add(new ReportLineMoney(languageCode,
                                                             rentalAgreement.Currency,                              // string currencyCode
@@ -405,13 +405,13 @@ namespace WM5PearlClassLibrary
                                                         1,                              // int indent
                                                         4,                              // int heading
                                                         ChargeItem.ChargeItemType.VehicleStatus,
-                                                        rentalAgreement.RAVehicle.Vst));            // string value
+                                                        rentalAgreement.RAVehicle.VehicleStatus));            // string value
 
             returnValue.Lines.Add(new ReportLineText(languageCode,
                                                         1,                              // int indent
                                                         4,                              // int heading
                                                         ChargeItem.ChargeItemType.TaxDiskExpiryDate,
-                                                        rentalAgreement.RAVehicle.Tde));            // string value
+                                                        rentalAgreement.RAVehicle.TaxDiskExpiryDate));            // string value
 
             returnValue.Lines.Add(new ReportLineText(languageCode,
                                                         1,                              // int indent
@@ -462,19 +462,19 @@ namespace WM5PearlClassLibrary
                                                         1,                              // int indent
                                                         4,                              // int heading
                                                         ChargeItem.ChargeItemType.Miles,
-                                                        rentalAgreement.RAVehicle.Tkm));           // string value
+                                                        rentalAgreement.RAVehicle.TurnbackDistance));           // string value
 
             returnValue.Lines.Add(new ReportLineText(languageCode,
                                                         1,                              // int indent
                                                         4,                              // int heading
                                                         ChargeItem.ChargeItemType.Status,
-                                                        rentalAgreement.RAVehicle.Sta));           // string value
+                                                        rentalAgreement.RAVehicle.TurnbackStatus));           // string value
 
             returnValue.Lines.Add(new ReportLineText(languageCode,
                                                         1,                              // int indent
                                                         4,                              // int heading
                                                         ChargeItem.ChargeItemType.Date,
-                                                        rentalAgreement.RAVehicle.Tdt));           // string value
+                                                        rentalAgreement.RAVehicle.TurnbackDate));           // string value
 
             returnValue.Lines.Add(new ReportLineBlank());
 

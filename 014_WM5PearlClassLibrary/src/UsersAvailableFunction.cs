@@ -26,6 +26,8 @@ namespace WM5PearlClassLibrary
         [UserFunctionCode("MOD_PAY")]
         MOD_PAY = 6,
         [UserFunctionCode("MOD_CASH")]
-        ModifyCash = 7
+        ModifyCash = 7,
+        [UserFunctionCode("STD_CI")]
+        CheckInCheckOut = 8
     }
 }

@@ -265,7 +265,7 @@ namespace VelreNexUtilities
                     // If running the app in WM emulator then need to remove "file:" from start
                     if (appPath.Substring(0, 4) == "file")
                     {
-                        appPath = appPath.Substring(6);
+                        appPath = appPath.Substring(5).TrimStart('\\');
                     }
 
 				}

@@ -8,7 +8,6 @@ using WM5PearlClassLibrary;
 using VelreNexUtilities;
 using VelreNexInterfaces;
 using VelreNexMessageLibrary.Transport;
-using WM5Pearl.PearlUserControls.Checkout;
 using VelreNexUtilities.PlugIn;
 using BrivoBex;
 using VelreNexMessageLibrary.Timing;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using WM5PearlClassLibrary;
-using WM5PearlClassLibrary.Settings;
 using WM5PearlClassLibrary.Resources;
 
 

@@ -259,7 +259,7 @@ namespace WM5Pearl.PearlUserControls
 
                 // Amending a rental edits the vehicle held for damage, not the current agreement's
                 // vehicle.
-                if (DataCache.CurrentProcess == DataCache.CurrentProcessEnum.AmendRental)
+                if (DataCache.CurrentProcess == DataCache.CurrentProcessEnum.DamageMaintenance)
                 {
                     vehicle = DataCache.DamageVehicle;
                 }
@@ -309,12 +309,12 @@ namespace WM5Pearl.PearlUserControls
 
             // Flashing runs only in the overview states. Editing turns it off so Tick leaves the
             // diagram alone.
-            if (lod == DamageViewState.ExteriorInteriorCombo)
+            if (lod == DamageViewState.WholeVehicle)
             {
                 this.flashDamageAreas = true;
                 EnableControl(extInteriorDisplay);
             }
-            else if (lod == DamageViewState.Blank)
+            else if (lod == DamageViewState.BodyPanel)
             {
                 this.flashDamageAreas = true;
                 EnableControl(blankDisplay);

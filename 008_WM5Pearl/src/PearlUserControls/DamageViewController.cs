@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using WM5PearlClassLibrary.Damage;
-using WM5PearlClassLibrary.Settings;
+using WM5PearlClassLibrary;
 
 namespace WM5Pearl.PearlUserControls
 {
@@ -82,7 +82,7 @@ namespace WM5Pearl.PearlUserControls
 		{
 			vehicleNavigator.Home();
 			vehicleView.SetImageCommand(vehicleNavigator.RootImage);
-			vehicleView.SetLevelOfDetail(DamageViewState.HighLevelView);
+			vehicleView.SetLevelOfDetail(DamageViewState.WholeVehicle);
 			vehicleView.SetOuterView(vehicleNavigator.InteriorExterior);
 		}
 
@@ -97,7 +97,7 @@ namespace WM5Pearl.PearlUserControls
 			
 			// Reaching the Editor level of detail hands the current image to the edit controller,
 			// which raises EditComplete when it is done, and that brings the view back home.
-			if(e.LevelOfDetail == DamageViewState.Editor)
+			if(e.LevelOfDetail == DamageViewState.DamageArea)
 			{
 				editController.Start(vehicleNavigator.CurrentImage);
 			}
@@ -137,14 +137,14 @@ namespace WM5Pearl.PearlUserControls
 
 				// This is not part of the else-if chain below, so the same key is still checked
 				// against the restart, 'W' and forward branches after going back.
-				if (KeyMappings.IsGoBackChar(key) && (!vehicleNavigator.IsHome))
+				if (Settings.KeyMappings.IsGoBackChar(key) && (!vehicleNavigator.IsHome))
 				{
 					DamageCommand cmd = vehicleNavigator.Back();
 					vehicleView.SetImageCommand(cmd);
 					e.Handled = true;
 				}
 
-				if (KeyMappings.IsRestartChar(key))
+				if (Settings.KeyMappings.IsRestartChar(key))
 				{
 					if (!vehicleNavigator.IsHome)
 					{

@@ -1,7 +1,6 @@
 using System;
 
 using WM5PearlClassLibrary.Damage;
-using WM5PearlClassLibrary.Enums;
 
 namespace WM5Pearl.PearlUserControls
 {

@@ -1,5 +1,4 @@
 using WM5PearlClassLibrary.Damage;
-using WM5PearlClassLibrary.Enums;
 
 namespace WM5Pearl.PearlUserControls
 {

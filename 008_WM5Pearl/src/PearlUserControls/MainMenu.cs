@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using WM5Pearl.Classes;
-using WM5Pearl.Common;
 using WM5Pearl.PearlUserControls.Admin;
 using WM5Pearl.PearlUserControls.CheckIn;
 using WM5Pearl.PearlUserControls.Damage;
@@ -12,7 +11,6 @@ using WM5Pearl.PearlUserControls.CollectionCheckIn;
 using WM5Pearl.PearlUserControls.FuelReconcilliation;
 using WM5Pearl.PearlUserControls.ViewClosedDocuments;
 using WM5PearlClassLibrary;
-using WM5PearlMessageTiming;
 using Settings = WM5PearlClassLibrary.Settings;
 using WM5Pearl.PearlUserControls.Login;
 
@@ -107,13 +105,13 @@ namespace WM5Pearl.PearlUserControls
          List<String> list = Settings.CurrentUser.UserFunctions;
 
          AddContent(pan1, DataCache.CurrentProcessEnum.CheckIn, typeof(IdVehicleCheckIn));
-         AddContent(pan2, DataCache.CurrentProcessEnum.DamageCapture, typeof(IdVehicleDamage));
+         AddContent(pan2, DataCache.CurrentProcessEnum.DamageMaintenance, typeof(IdVehicleDamage));
          AddContent(pan3, DataCache.CurrentProcessEnum.CollectionCheckIn, typeof(IdVehicleCollection));
          AddContent(pan4, DataCache.CurrentProcessEnum.ViewClosed, typeof(IdVehicleClosed));
-         AddContent(pan5, DataCache.CurrentProcessEnum.FuelReconcilliation, typeof(IdVehicleFuel));
-         AddContent(pan6, DataCache.CurrentProcessEnum.InventoryReadyLine, typeof(ReadyLineMenu));
+         AddContent(pan5, DataCache.CurrentProcessEnum.FuelRecon, typeof(IdVehicleFuel));
+         AddContent(pan6, DataCache.CurrentProcessEnum.ReadyLine, typeof(ReadyLineMenu));
          AddContent(pan7, DataCache.CurrentProcessEnum.Admin, typeof (AdminMainMenu));
-         AddContent(pan8, DataCache.CurrentProcessEnum.Logoff, typeof (Login.Login));
+         AddContent(pan8, DataCache.CurrentProcessEnum.LogOff, typeof (Login.Login));
 
          // Letters start at 'A' (65) and go up by one for each visible panel, in list order. For
          // example, a user with only "DMG_MAIN" gets A = Damage, B = Admin, C = Logoff.
@@ -127,22 +125,22 @@ namespace WM5Pearl.PearlUserControls
                case "STD_CI":
                   SetItemOn(DataCache.CurrentProcessEnum.CheckIn);
                   SetItemOn(DataCache.CurrentProcessEnum.CollectionCheckIn);
-                  SetItemOn(DataCache.CurrentProcessEnum.InventoryReadyLine);
+                  SetItemOn(DataCache.CurrentProcessEnum.ReadyLine);
                   break;
                case "DMG_MAIN":
-                  SetItemOn(DataCache.CurrentProcessEnum.DamageCapture);
+                  SetItemOn(DataCache.CurrentProcessEnum.DamageMaintenance);
                   break;
                case "RA_VIEW":
                   SetItemOn(DataCache.CurrentProcessEnum.ViewClosed);
                   break;
                case "CAP_REF":
-                  SetItemOn(DataCache.CurrentProcessEnum.FuelReconcilliation);
+                  SetItemOn(DataCache.CurrentProcessEnum.FuelRecon);
                   break;
             }
          }
          // Note - these will always display
          SetItemOn(DataCache.CurrentProcessEnum.Admin);
-         SetItemOn(DataCache.CurrentProcessEnum.Logoff);
+         SetItemOn(DataCache.CurrentProcessEnum.LogOff);
 
          for (int i = 0; i < panelContent.Count; i++)
          {

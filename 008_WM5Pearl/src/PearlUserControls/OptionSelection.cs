@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using WM5Pearl.Resources;
 using WM5Pearl.Classes;
 
 
@@ -68,7 +67,7 @@ namespace WM5Pearl.PearlUserControls
                 // Two hidden template rows hold the layouts: Normal lists use the letter, name and
                 // code masters, every other list type uses the role masters. Each new row copies
                 // only size, position, colours, font and alignment from them.
-                if ((int)menuOption.listType == (int)ListType.Normal)
+                if ((int)menuOption.listType == (int)MenuOption.ListType.Normal)
                 {
                     SetLabelProperties(lblLetterMaster, optionLetterLabel);
                     SetLabelProperties(lblNameMaster, optionDescriptionLabel);

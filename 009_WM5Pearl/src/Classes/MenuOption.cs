@@ -1,6 +1,7 @@
 namespace WM5Pearl.Classes
 {
 	using System;
+	using System.Collections.Generic;
 
 	using WM5Pearl.PearlUserControls;
 
@@ -11,12 +12,27 @@ namespace WM5Pearl.Classes
     /// </summary>
     public class MenuOption
     {
+        /// <summary>
+        /// Which row layout OptionSelection uses for the options.
+        /// </summary>
+        public enum ListType { Normal, Role }
+
+        internal string headerLine;
+        internal ListType listType;
+        internal Type nextScreen;
+
+        private string letter;
+        private string code;
+        private string name;
+        private string brand;
+        private object associatedObject;
+
         public MenuOption()
         { }
 
         public string HeaderLine
         {
-            get { return null; }
+            get { return headerLine; }
         }
 
         /// <summary>
@@ -24,32 +40,51 @@ namespace WM5Pearl.Classes
         /// </summary>
         public Type NextScreen
         { 
-            get {return null;}
+            get { return nextScreen; }
         }
 
         public string Letter
         {
-            set{}
+            get { return letter; }
+            set { letter = value; }
         }
 
         public string Code
         {
-            set{}
+            get { return code; }
+            set { code = value; }
         }
 
         public string Name  //Text displayed on menu entry
         {
-            set{}
+            get { return name; }
+            set { name = value; }
         }
 
         public object AssociatedObject
         {
-            set{}
+            get { return associatedObject; }
+            set { associatedObject = value; }
         }
 
         public string Brand
         {
-            set{}
+            get { return brand; }
+            set { brand = value; }
         }
+
+        /// <summary>
+        /// The options to list, one per entry; a plain option lists none.
+        /// </summary>
+        internal virtual List<MenuOption> LoadOptionList(string headerLineContent)
+        {
+            return new List<MenuOption>();
+        }
+
+        /// <summary>
+        /// Called when the user picks this option.
+        /// </summary>
+        internal virtual void HandleOptionSelection()
+        { }
     }
 }

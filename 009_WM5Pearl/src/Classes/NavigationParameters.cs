@@ -10,8 +10,30 @@ namespace WM5Pearl.Classes
     /// </summary>
     public class NavigationParameters
     {
+        private Object sender;
+        private string message = string.Empty;
+        private Type destinationControl;
+        private object[] destinationControlArgs;
+        private MenuOption menuOption;
+        private MenuOption selectedMenuOption;
+        private bool doNotCache;
+        private bool reLogon;
+        private char? keyPressed;
+        private Type goBackToControl;
+        private Type relaceWithControl;
+
         public NavigationParameters()
         { }
+
+        public NavigationParameters(Object sender)
+        {
+            this.sender = sender;
+        }
+
+        public NavigationParameters(Object sender, string message, Type newControl)
+            : this(sender, message, newControl, null, false, false)
+        {
+        }
 
         /// <summary>
         /// The seven-argument overload below takes the same values plus the key that started the
@@ -19,6 +41,7 @@ namespace WM5Pearl.Classes
         /// </summary>
         public NavigationParameters(Object sender, string message, Type newControl,
             MenuOption option, bool doNotCache, bool reLogon)
+            : this(sender, message, newControl, option, doNotCache, reLogon, null)
         {
 
         }
@@ -26,7 +49,13 @@ namespace WM5Pearl.Classes
         public NavigationParameters(Object sender, string message, Type newControl,
             MenuOption option, bool doNotCache, bool reLogon, char? keyPressed)
         { 
-        
+            this.sender = sender;
+            this.message = message;
+            this.destinationControl = newControl;
+            this.menuOption = option;
+            this.doNotCache = doNotCache;
+            this.reLogon = reLogon;
+            this.keyPressed = keyPressed;
         }
 
         /// <summary>
@@ -34,17 +63,20 @@ namespace WM5Pearl.Classes
         /// </summary>
         public char? KeyPressed
         {
-            get { return null; }
+            get { return keyPressed; }
+            set { keyPressed = value; }
         }
 
         public Object Sender
         {
-            set{}
+            get { return sender; }
+            set { sender = value; }
         }
 
         public string Message
         {
-            set{}
+            get { return message; }
+            set { message = value; }
         }
 
         /// <summary>
@@ -52,42 +84,50 @@ namespace WM5Pearl.Classes
         /// </summary>
         public Type DestinationControl
         {
-            set{}
+            get { return destinationControl; }
+            set { destinationControl = value; }
         }
 
         public object[] DestinationControlArgs
         {
-            set{}
+            get { return destinationControlArgs; }
+            set { destinationControlArgs = value; }
         }
 
         public MenuOption MenuOption
         {
-            set{}
+            get { return menuOption; }
+            set { menuOption = value; }
         }
 
         public MenuOption SelectedMenuOption
         {
-            set{}
+            get { return selectedMenuOption; }
+            set { selectedMenuOption = value; }
         }
 
         public bool DoNotCache
         {
-            set{}
+            get { return doNotCache; }
+            set { doNotCache = value; }
         }
 
         public bool ReLogon
         {
-            set {}
+            get { return reLogon; }
+            set { reLogon = value; }
         }
 
         public Type GoBackToControl
         {
-            set { }
+            get { return goBackToControl; }
+            set { goBackToControl = value; }
         }
 
         public Type RelaceWithControl
         {
-            set { }
+            get { return relaceWithControl; }
+            set { relaceWithControl = value; }
         }
     }
 }

@@ -6,8 +6,6 @@ namespace WM5Pearl.Forms
 
     using WM5Pearl.Classes;
     using WM5Pearl.Navigation;
-	using WM5PearlClassLibrary.Communications;
-	using WM5PearlClassLibrary.Logging;
     using WM5Pearl.PearlUserControls;
     using WM5Pearl.PearlUserControls.Login;
     using VelreNexMessageLibrary;

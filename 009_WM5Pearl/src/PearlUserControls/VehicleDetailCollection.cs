@@ -2,11 +2,7 @@ using WM5Pearl.Classes;
 using WM5Pearl.Forms;
 using WM5Pearl.PearlUserControls.Common;
 using WM5PearlClassLibrary;
-using WM5PearlClassLibrary.Logging;
-using WM5PearlClassLibrary.Qube;
-using VelreNexMessageLibrary.Entities;
 using VelreNexMessageLibrary.Responses;
-using Microsoft.CompactFramework.Design;
 
 namespace WM5Pearl.PearlUserControls
 {

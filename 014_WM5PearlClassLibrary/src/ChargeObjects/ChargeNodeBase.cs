@@ -4,6 +4,8 @@ using VelreNexMessageLibrary.Charges;
 
 namespace WM5PearlClassLibrary.ChargeObjects
 {
+    using ChargeItem = VelreNexMessageLibrary.Charges.ChargeItem;
+
     /// <summary>
     /// The represents the base class for all derived charge object nodes
     /// which are used for the composite pattern implementation of charge

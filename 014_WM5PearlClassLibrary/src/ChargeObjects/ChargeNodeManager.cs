@@ -7,6 +7,8 @@ using VelreNexUtilities;
 
 namespace WM5PearlClassLibrary.ChargeObjects
 {
+    using ChargeItem = VelreNexMessageLibrary.Charges.ChargeItem;
+
     /// <summary>
     /// Helper class that is used to prepare the charge nodes tree. It connects
     /// the parent and child nodes together and also attaches the charge items

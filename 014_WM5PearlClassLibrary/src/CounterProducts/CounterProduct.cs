@@ -43,7 +43,7 @@ namespace WM5PearlClassLibrary.CounterProducts
             productType = counterProductMatch.Groups[1].Value;
             assetNumber = counterProductMatch.Groups[2].Value;
             // Group 3 only exists for the known pattern; the fallback gives status U.
-            status = counterProductMatch.Groups.Count > 3 ? ConvertToStatus(counterProductMatch.Groups[3].Value) : ProductStatus.U;
+            status = counterProductMatch.Groups.Count > 3 ? ConvertToStatus(counterProductMatch.Groups[3].Value) : ProductStatus.Unknown;
         }
 
         public string ProductType

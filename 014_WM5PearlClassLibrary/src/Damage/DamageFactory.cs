@@ -1,5 +1,4 @@
 using System;
-using WM5PearlClassLibrary.Damage.Exceptions;
 
 namespace WM5PearlClassLibrary.Damage
 {

@@ -245,7 +245,7 @@ namespace WM5PearlClassLibrary.DateValidation
                 const string halfFuelRegex = @"^([0-8](\.0)?)$|^([0-7](\.5)?)$";
 
                 Regex regex;
-                if ( VelreNexUtilities.CommonFunctions.IsEqualTo( Settings.FuelChargeRange, 0.5 ) )
+                if ( VelreNexUtilities.CommonFunctions.IsEqualTo( (double)Settings.FuelChargeRange, 0.5 ) )
                 {
                     regex = new Regex( halfFuelRegex );
                 }

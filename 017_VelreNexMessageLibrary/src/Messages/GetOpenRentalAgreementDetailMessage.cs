@@ -1,3 +1,4 @@
+using VelreNexMessageLibrary.BaseClasses;
 using VelreNexMessageLibrary.Requests;
 using VelreNexMessageLibrary.Responses;
 

@@ -1,9 +1,8 @@
 using WM5PearlClassLibrary;
 using WM5Pearl.PearlUserControls.CheckIn;
 using WM5Pearl.PearlUserControls.Common;
-using WM5PearlClassLibrary.Settings;
+using static WM5PearlClassLibrary.Settings;
 using WM5PearlClassLibrary.DeviceID;
-using WM5Pearl.PearlUserControls.Dialogs;
 
 namespace WM5Pearl.Classes.Barcode
 {

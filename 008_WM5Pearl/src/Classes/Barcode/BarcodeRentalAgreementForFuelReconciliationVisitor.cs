@@ -1,6 +1,6 @@
 using WM5PearlClassLibrary;
-using WM5PearlClassLibrary.DataCache;
-using WM5PearlClassLibrary.Settings;
+using static WM5PearlClassLibrary.DataCache;
+using static WM5PearlClassLibrary.Settings;
 
 namespace WM5Pearl.Classes.Barcode
 {
@@ -30,7 +30,7 @@ namespace WM5Pearl.Classes.Barcode
 				documentNumber,
 				device.Country.CountryId,
 				CurrentUser.UserId,
-				DeviceID.DeviceIDSingleton.ID,
+				WM5PearlClassLibrary.DeviceID.DeviceIDSingleton.ID,
 				CurrentLocation.RentalLocationMnemonic,
 				brand);
 		}
@@ -47,7 +47,7 @@ namespace WM5Pearl.Classes.Barcode
 				mva,
 				device.Country.CountryId,
 				CurrentUser.UserId,
-				DeviceID.DeviceIDSingleton.ID,
+				WM5PearlClassLibrary.DeviceID.DeviceIDSingleton.ID,
 				CurrentLocation.RentalLocationMnemonic,
 				device.Brand);
 		}

@@ -111,7 +111,7 @@ namespace WM5Pearl.Classes.Barcode
             // "Y" is passed only while finalising charges, asking the lookup to try a collection
             // first.
             string attemptfirstCOF = 
-                    ((DataCache.CurrentProcess == DataCache.CurrentProcessEnum.FinalizeCharges)) ? "Y"
+                    ((DataCache.CurrentProcess == DataCache.CurrentProcessEnum.CollectionCheckIn)) ? "Y"
                     : "";
                         
             mva = BarcodeInterpreter.NormaliseMVA( mva );

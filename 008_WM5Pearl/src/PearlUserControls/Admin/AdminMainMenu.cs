@@ -164,22 +164,22 @@ namespace WM5Pearl.PearlUserControls.Admin
 			InitializeComponent();
 
 			// Change PIN
-			menuControl.AddMenuItemOnCondition(Settings.CurrentUser.CanUseFunction(UsersAvailableFunction.AccessLogin), 'A', "Change PIN");
+			menuControl.AddMenuItemOnCondition(Settings.CurrentUser.CanUseFunction(UsersAvailableFunction.Default), 'A', "Change PIN");
 			menuControl.AddSeparator();
 
             // The agents heading is shown when the user has any of the functions listed under it.
-            menuControl.AddMenuItemOnCondition(Settings.CurrentUser.CanUseAnyOfFunction(new UsersAvailableFunction[]{UsersAvailableFunction.Maintenance, UsersAvailableFunction.ModifyUsers, UsersAvailableFunction.DrecreaseUserCount, UsersAvailableFunction.IncreaseUserCount}),' ', panelAgent);
+            menuControl.AddMenuItemOnCondition(Settings.CurrentUser.CanUseAnyOfFunction(new UsersAvailableFunction[]{UsersAvailableFunction.ResetPassword, UsersAvailableFunction.ModifyUser, UsersAvailableFunction.DeleteUser, UsersAvailableFunction.AddUser}),' ', panelAgent);
 
 			// Reset PIN
-            menuControl.AddMenuItemOnCondition(Settings.CurrentUser.CanUseFunction(UsersAvailableFunction.Maintenance), 'B', "Reset PIN");
+            menuControl.AddMenuItemOnCondition(Settings.CurrentUser.CanUseFunction(UsersAvailableFunction.ResetPassword), 'B', "Reset PIN");
 
              // +user
-            menuControl.AddMenuItemOnCondition(Settings.CurrentUser.CanUseFunction(UsersAvailableFunction.IncreaseUserCount), 'C', "+ Users");
+            menuControl.AddMenuItemOnCondition(Settings.CurrentUser.CanUseFunction(UsersAvailableFunction.AddUser), 'C', "+ Users");
 
-            menuControl.AddMenuItemOnCondition(Settings.CurrentUser.CanUseFunction(UsersAvailableFunction.ModifyUsers), 'D', panelModifiyUsers);
+            menuControl.AddMenuItemOnCondition(Settings.CurrentUser.CanUseFunction(UsersAvailableFunction.ModifyUser), 'D', panelModifiyUsers);
 
             // -users	
-            menuControl.AddMenuItemOnCondition(Settings.CurrentUser.CanUseFunction(UsersAvailableFunction.DrecreaseUserCount), 'E', "-Users");
+            menuControl.AddMenuItemOnCondition(Settings.CurrentUser.CanUseFunction(UsersAvailableFunction.DeleteUser), 'E', "-Users");
 
 			menuControl.AddSeparator();
 

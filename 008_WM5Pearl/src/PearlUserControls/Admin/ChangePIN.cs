@@ -1,7 +1,8 @@
 using System;
 using System.Windows.Forms;
 using WM5Pearl.Classes;
-using WM5PearlClassLibrary.Settings;
+using WM5PearlClassLibrary;
+using static WM5PearlClassLibrary.Settings;
 
 namespace WM5Pearl.PearlUserControls.Admin
 {
@@ -37,7 +38,7 @@ namespace WM5Pearl.PearlUserControls.Admin
         /// </summary>
         private void txt_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (!KeyMappings.IsEnterChar(e.KeyChar) && !KeyMappings.IsBackspaceChar(e.KeyChar))
+            if (!Settings.KeyMappings.IsEnterChar(e.KeyChar) && !Settings.KeyMappings.IsBackspaceChar(e.KeyChar))
                 return;
 
             TextBox txt = (TextBox)sender;
@@ -65,7 +66,7 @@ namespace WM5Pearl.PearlUserControls.Admin
 
             // Backspace in an empty box moves back one box. Any Backspace in the new PIN box hides
             // the new PIN boxes and clears authentication, so the old PIN must be checked again.
-            if (KeyMappings.IsBackspaceChar(e.KeyChar))
+            if (Settings.KeyMappings.IsBackspaceChar(e.KeyChar))
             {
                 if (txt.Text.Trim() == "" && txtPrevious != null)
                 {

@@ -5,7 +5,7 @@ using WM5Pearl.PearlUserControls.Input;
 using VelreNexUtilities;
 using WM5Pearl.PearlUserControls.Display;
 using WM5PearlClassLibrary;
-using WM5PearlClassLibrary.Settings;
+using static WM5PearlClassLibrary.Settings;
 using WM5Pearl.Classes;
 
 namespace WM5Pearl.PearlUserControls.Admin

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using WM5Pearl.Classes;
 using WM5Pearl.PearlUserControls.Display;
 using WM5PearlClassLibrary;
-using WM5PearlClassLibrary.Settings;
+using static WM5PearlClassLibrary.Settings;
 using VelreNexUtilities;
 
 namespace WM5Pearl.PearlUserControls.Admin

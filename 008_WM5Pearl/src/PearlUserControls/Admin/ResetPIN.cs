@@ -10,7 +10,7 @@ using VelreNexInterfaces;
 using VelreNexMessageLibrary;
 using VelreNexUtilities;
 using WM5PearlClassLibrary;
-using WM5PearlClassLibrary.Settings;
+using static WM5PearlClassLibrary.Settings;
 
 namespace WM5Pearl.PearlUserControls.Admin
 {
@@ -51,7 +51,7 @@ namespace WM5Pearl.PearlUserControls.Admin
 
         private void txt_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (!KeyMappings.IsEnterChar(e.KeyChar) && !KeyMappings.IsBackspaceChar(e.KeyChar))
+            if (!Settings.KeyMappings.IsEnterChar(e.KeyChar) && !Settings.KeyMappings.IsBackspaceChar(e.KeyChar))
             {
                 return;
             }
@@ -92,12 +92,12 @@ namespace WM5Pearl.PearlUserControls.Admin
 
             // Only txtConfirmChange sets isBackspaceOnEmptyTextBox, so in every other box
             // Backspace is left to the box itself and never moves focus.
-            if (KeyMappings.IsBackspaceChar(e.KeyChar) && !isBackspaceOnEmptyTextBox)
+            if (Settings.KeyMappings.IsBackspaceChar(e.KeyChar) && !isBackspaceOnEmptyTextBox)
             {
                 // backspace of a field with contents, let the keypress pass thru
                 return;
             }
-            else if (KeyMappings.IsBackspaceChar(e.KeyChar))
+            else if (Settings.KeyMappings.IsBackspaceChar(e.KeyChar))
             {
                 if (currentTextBox.Text.Trim() == string.Empty)
                 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using WM5Pearl.Navigation;
 using WM5PearlClassLibrary;
 using WM5PearlClassLibrary.ChargeObjects;
-using WM5PearlClassLibrary.Settings;
+using static WM5PearlClassLibrary.Settings;
 
 using WM5Pearl.PearlUserControls.Charges.ChargeLines;
 using WM5PearlClassLibrary.Resources;
@@ -247,7 +247,7 @@ namespace WM5Pearl.PearlUserControls.Charges
 
                     cinCash.Name = "Cash";
                     cinCash.Parent = chargeNode;
-                    cinCash.ChargeDetail = new VelreNexMessageLibrary.Charges.ChargeItem(VelreNexMessageLibrary.Charges.ChargeItem.ChargeItemType.Other, 0, 0, 0);
+                    cinCash.ChargeDetail = new VelreNexMessageLibrary.Charges.ChargeItem(VelreNexMessageLibrary.Charges.ChargeItem.ChargeItemType.Cash, 0, 0, 0);
                     cinCash.ChargeMapping = charm;
 
                     chargeNode.ChildNodes.Add(cinCash);

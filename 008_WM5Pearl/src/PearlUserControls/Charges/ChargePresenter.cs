@@ -4,7 +4,6 @@ using WM5PearlClassLibrary;
 using WM5PearlClassLibrary.ChargeObjects;
 using WM5PearlClassLibrary.Printing;
 using WM5Pearl.PearlUserControls.Common;
-using WM5PearlClassLibrary.DriverDetails;
 using VelreNexUtilities;
 
 namespace WM5Pearl.PearlUserControls.Charges
@@ -44,7 +43,7 @@ namespace WM5Pearl.PearlUserControls.Charges
 
         public bool UserCanTakeCash()
         {
-            return Settings.CurrentUser.CanUseFunction(UsersAvailableFunction.TakeCash);
+            return Settings.CurrentUser.CanUseFunction(UsersAvailableFunction.MOD_PAY);
         }
 
         public bool IsNetRate

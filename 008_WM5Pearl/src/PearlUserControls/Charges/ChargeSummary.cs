@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using WM5Pearl.PearlUserControls.Charges.ChargeLines;
-using WM5PearlClassLibrary.Settings;
 using WM5PearlClassLibrary.ChargeObjects;
 using WM5Pearl.PearlUserControls.CheckIn;
 using WM5Pearl.Classes;
@@ -46,7 +45,7 @@ namespace WM5Pearl.PearlUserControls.Charges
             try
             {
                 // Users without the print function are sent back silently, with no message shown.
-                if (!WM5PearlClassLibrary.Settings.CurrentUser.CanUseFunction(WM5PearlClassLibrary.UsersAvailableFunction.PRINT_P))
+                if (!WM5PearlClassLibrary.Settings.CurrentUser.CanUseFunction(WM5PearlClassLibrary.UsersAvailableFunction.PrintReceipt))
                     return;
 
                 // With no check-in document there is nothing to print, so the request is dropped.

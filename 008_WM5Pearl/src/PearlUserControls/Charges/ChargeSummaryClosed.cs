@@ -53,7 +53,7 @@ namespace WM5Pearl.PearlUserControls.Charges
 			languageOption.headerLine = "Receipt In: " + Settings.Config.CurrentLangauge.Name;
 
 			NavigationParameters np = new NavigationParameters();
-            np.DestinationControl = typeof(WM5Pearl.PearlUserControls.Common.Menu.OptionSelection);
+            np.DestinationControl = typeof(WM5Pearl.PearlUserControls.OptionSelection);
 			np.MenuOption = languageOption;
 
 			NavigateTo(np);

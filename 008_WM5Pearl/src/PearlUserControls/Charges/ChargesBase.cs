@@ -5,7 +5,6 @@ using System.Drawing;
 using System.ComponentModel;
 
 using WM5PearlClassLibrary;
-using WM5PearlClassLibrary.Settings;
 using WM5Pearl.PearlUserControls.Charges.ChargeLines;
 using VelreNexUtilities;
 using WM5Pearl.Classes;

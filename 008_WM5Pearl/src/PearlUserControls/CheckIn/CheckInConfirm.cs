@@ -2,18 +2,12 @@ using System;
 using System.Windows.Forms;
 
 using WM5Pearl.Classes;
-using WM5Pearl.Classes.MenuItems;
-using WM5Pearl.Controls;
-using WM5Pearl.MainScreen;
 using WM5Pearl.PearlUserControls.Display;
 using WM5Pearl.PearlUserControls.Charges;
 
 using WM5PearlClassLibrary;
 using WM5PearlClassLibrary.Printing;
-using WM5PearlClassLibrary.Interfaces.ServiceResults;
-using WMMessage = VelreNexMessageLibrary.WMMessage;
 using VelreNexUtilities;
-using WM5PearlClassLibrary.Interfaces;
 
 namespace WM5Pearl.PearlUserControls.CheckIn
 {
@@ -79,7 +73,7 @@ namespace WM5Pearl.PearlUserControls.CheckIn
             }
             catch (Exception ex)
             {
-                ex.ShowError();
+                WM5PearlError.ShowError(ex);
                 isError = true;
             }
 
@@ -105,7 +99,7 @@ namespace WM5Pearl.PearlUserControls.CheckIn
             // This visibility is overridden at once by SetAnotherReceiptText, which also requires
             // an active printer.
             panelAnotherReciept.Visible = WM5PearlClassLibrary.Settings.CurrentUser.CanUseFunction(
-                UsersAvailableFunction.Receipt);
+                UsersAvailableFunction.PrintReceipt);
             SetAnotherReceiptText();
 
             panSign.Visible = isPrintingAllowed;
@@ -263,7 +257,7 @@ namespace WM5Pearl.PearlUserControls.CheckIn
             catch (Exception ex)
             {
                 isPrintReceipt = false;
-                ex.ShowError();
+                WM5PearlError.ShowError(ex);
                 isError = true;
             }
 
@@ -277,7 +271,7 @@ namespace WM5Pearl.PearlUserControls.CheckIn
             }
             catch (Exception ex)
             {
-                ex.ShowError();
+                WM5PearlError.ShowError(ex);
                 isError = true;
             }
         }
@@ -370,7 +364,7 @@ namespace WM5Pearl.PearlUserControls.CheckIn
                         {
                             // Option B is ignored without the receipt permission, but the key
                             // still counts as handled.
-                            if (Settings.CurrentUser.CanUseFunction(UsersAvailableFunction.Receipt))
+                            if (Settings.CurrentUser.CanUseFunction(UsersAvailableFunction.PrintReceipt))
                             {
                                 OpenLangaugeOption();
                                 txtAnother.Focus();
@@ -463,7 +457,7 @@ namespace WM5Pearl.PearlUserControls.CheckIn
             }
             catch (Exception ex)
             {
-                ex.ShowError();
+                WM5PearlError.ShowError(ex);
                 isError = true;
             }
 
@@ -473,7 +467,7 @@ namespace WM5Pearl.PearlUserControls.CheckIn
         {
             isPrintingAllowed = false;
 
-            if (Settings.CurrentUser.CanUseFunction(UsersAvailableFunction.Receipt) 
+            if (Settings.CurrentUser.CanUseFunction(UsersAvailableFunction.PrintReceipt) 
                 && PrinterManager.IsActive)
             {
                 isPrintingAllowed = true;

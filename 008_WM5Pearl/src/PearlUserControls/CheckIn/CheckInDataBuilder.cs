@@ -115,7 +115,7 @@ namespace WM5Pearl.PearlUserControls.CheckIn
 
             // A collection takes its fee and tag from the current rental agreement. Anything else
             // sends "N", a fee of "0" and an empty tag.
-            if (DataCache.CurrentProcess == DataCache.CurrentProcessEnum.CheckInCollection)
+            if (DataCache.CurrentProcess == DataCache.CurrentProcessEnum.CollectionCheckIn)
             {
                 data.CollectionIdentifier = "Y";
                 data.CollectionFee = DataCache.CurrentRentalAgreement.CollectionFee;

@@ -37,10 +37,10 @@ namespace WM5Pearl.PearlUserControls.CheckIn {
                 settings = new FuelSettings(
                     Settings.MaxDayDistance,
                     Settings.FuelChargeMeasure,
-                    Settings.FuelChargeRange,
-                    Settings.FSOReversalValue,
+                    (double)Settings.FuelChargeRange,
+                    (double)Settings.FSOReversalValue,
                     Settings.MinRefuelDistance,
-                    Settings.RefuelTolerance);
+                    (double)Settings.RefuelTolerance);
             }
             // Built before Initialise, which reads CheckOutFuel and FuelFraction from it.
             this.fuelCalculator = new FuelOptionsCalculator(this.RentalAgreement, settings);
@@ -141,7 +141,7 @@ namespace WM5Pearl.PearlUserControls.CheckIn {
             this.isCollection = false;
             this.isDateEditable = true;
 
-            if (CurrentProcess == Manager.DataCache.CurrentProcessEnum.Collect) {
+            if (CurrentProcess == Manager.DataCache.CurrentProcessEnum.CollectionCheckIn) {
                 this.isCollection = true;
                 // A collection already recorded as "Y" shows the date fields but keeps them
                 // read-only.
@@ -593,7 +593,7 @@ namespace WM5Pearl.PearlUserControls.CheckIn {
             try {
                 // A collection shows the collection fee screen once before submitting; the flag is
                 // set before navigating so the next call goes straight on to send.
-                if (this.isCollection && !this.showCollection && this.CurrentProcess == Manager.DataCache.CurrentProcessEnum.Collect) {
+                if (this.isCollection && !this.showCollection && this.CurrentProcess == Manager.DataCache.CurrentProcessEnum.CollectionCheckIn) {
                     this.showCollection = true;
 
                     View.NavigateToCollectionFee();
@@ -646,7 +646,7 @@ namespace WM5Pearl.PearlUserControls.CheckIn {
         private void PrintReceipt() {
             // Prints only for users with the print function and when a check-in document exists;
             // the printed flag is set only after printing.
-            if (Settings.CurrentUser.CanUseFunction(Manager.UsersAvailableFunction.PrintDocuments)
+            if (Settings.CurrentUser.CanUseFunction(Manager.UsersAvailableFunction.PrintReceipt)
                 && !this.RentalAgreement.CheckInData.CheckinDocument.IsEmpty) {
 
                 Printing.PrinterManager.Print(this.RentalAgreement.CheckInData.CheckinDocument);

@@ -118,7 +118,7 @@ namespace WM5Pearl.PearlUserControls.CheckIn
 			isCollection = false;
 			isDateEditable = true;
 
-			if ( DataCache.CurrentProcess == DataCache.CurrentProcessEnum.Collection )
+			if ( DataCache.CurrentProcess == DataCache.CurrentProcessEnum.CollectionCheckIn )
 			{
 				dropOffDate = CommonFunctions.GetDateTime( RentalAgreement.CurrentDateTime );
 				isCollection = true;
@@ -673,7 +673,7 @@ namespace WM5Pearl.PearlUserControls.CheckIn
 			{
 				// The first submit of a collection goes to the collection fee screen. The next
 				// submit sends the check-in.
-				if ( isCollection && !showCollection && DataCache.CurrentProcess == DataCache.CurrentProcessEnum.Collection )
+				if ( isCollection && !showCollection && DataCache.CurrentProcess == DataCache.CurrentProcessEnum.CollectionCheckIn )
 				{
 					showCollection = true;
 

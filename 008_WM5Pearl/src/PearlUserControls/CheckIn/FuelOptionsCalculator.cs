@@ -2,7 +2,6 @@ using System;
 using WM5PearlClassLibrary;
 using VelreNexUtilities;
 
-using WM5PearlClassLibrary.Settings;
 
 namespace WM5Pearl.PearlUserControls.CheckIn
 {

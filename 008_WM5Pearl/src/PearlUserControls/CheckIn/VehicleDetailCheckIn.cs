@@ -8,10 +8,7 @@ namespace WM5Pearl.PearlUserControls.CheckIn
     using WM5Pearl.Classes;
     using WM5Pearl.PearlUserControls;
     using WM5Pearl.PearlUserControls.Common;
-    using WM5Pearl.ResourcesLib;
     using WM5PearlClassLibrary;
-    using WM5PearlClassLibrary.MessageCoding;
-    using WM5PearlClassLibrary.WebClient;
 
     /// <summary>
     /// This class shows the user the vehicle detail of the document that he has retrieved

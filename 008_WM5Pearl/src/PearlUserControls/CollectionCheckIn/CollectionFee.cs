@@ -4,7 +4,6 @@ using System.Windows.Forms;
 namespace WM5Pearl.PearlUserControls.CollectionCheckIn
 {
 	using WM5PearlClassLibrary;
-	using WM5PearlClassLibrary.Settings;
 	using WM5Pearl.Classes;
 	using VelreNexUtilities;
 
@@ -50,7 +49,7 @@ namespace WM5Pearl.PearlUserControls.CollectionCheckIn
         private void SetScreenData()
         {
             // Retrieve rental document
-            RentalDocumentData rentalDoc = DataCache.CurrentRentalAgreement;
+            RentalAgreement rentalDoc = DataCache.CurrentRentalAgreement;
 
             // set customer screen
             this.lblCustomerName.Text = rentalDoc.CustomerName;
@@ -106,7 +105,7 @@ namespace WM5Pearl.PearlUserControls.CollectionCheckIn
                 // screen.
                 e.Handled = true;
 
-                if (KeyMappings.IsEnterChar(e.KeyChar))
+                if (Settings.KeyMappings.IsEnterChar(e.KeyChar))
                 {
                     string type = this.txtCollectionType.Text;
                     // Group commas are turned into points and a blank fee becomes "0.00", e.g.
@@ -134,7 +133,7 @@ namespace WM5Pearl.PearlUserControls.CollectionCheckIn
                         }
                     }
                 }
-                else if (KeyMappings.IsBackspaceChar(e.KeyChar))
+                else if (Settings.KeyMappings.IsBackspaceChar(e.KeyChar))
                 {
                     // Backspace in an empty fee box returns focus to the type box.
                     if (this.txtFeeAmount.Focused)
@@ -146,7 +145,7 @@ namespace WM5Pearl.PearlUserControls.CollectionCheckIn
                         }
                     }
                 }
-                else if (KeyMappings.IsGoBackChar(e.KeyChar))
+                else if (Settings.KeyMappings.IsGoBackChar(e.KeyChar))
                 {
                     NavigateTo(new NavigationParameters(this, string.Empty, null, null, false, false, e.KeyChar));
                 }

@@ -6,6 +6,7 @@ using WM5PearlClassLibrary;
 using WM5Pearl.Classes;
 using VelreNexUtilities;
 using WM5Pearl.PearlUserControls.Charges;
+using Validation = WM5PearlClassLibrary.DateValidation.DataEntryValidation;
 
 namespace WM5Pearl.PearlUserControls.Common
 {
@@ -149,7 +150,7 @@ namespace WM5Pearl.PearlUserControls.Common
             this.picDamage = new System.Windows.Forms.PictureBox();
             this.lblDamageText = new System.Windows.Forms.Label();
             this.panCheckIn = new System.Windows.Forms.Panel();
-            this.txtConfirmDamage = new WM5Pearl.PearlUserControls.Common.YesNoTextBox(this.components);
+            this.txtConfirmDamage = new WM5Pearl.PearlUserControls.YesNoTextBox(this.components);
             this.lblDamageOK = new System.Windows.Forms.Label();
             this.picDamgeConfirm = new System.Windows.Forms.PictureBox();
             this.lblCheckinLetter = new System.Windows.Forms.Label();
@@ -160,7 +161,7 @@ namespace WM5Pearl.PearlUserControls.Common
             this.lblCIFuel = new System.Windows.Forms.Label();
             this.lblCIFuelText = new System.Windows.Forms.Label();
             this.txtFuelPref = new WM5Pearl.PearlUserControls.Input.AlphaNumericTextBox();
-            this.txtIsRefuelled = new WM5Pearl.PearlUserControls.Common.YesNoTextBox(this.components);
+            this.txtIsRefuelled = new WM5Pearl.PearlUserControls.YesNoTextBox(this.components);
             this.lblFuelPrefText = new System.Windows.Forms.Label();
             this.lblQMarkText = new System.Windows.Forms.Label();
             this.picFuel = new System.Windows.Forms.PictureBox();
@@ -889,7 +890,7 @@ namespace WM5Pearl.PearlUserControls.Common
 				this.CheckFieldClear();
 
 				//Setting up agreement fields
-				lblCustomerName.Text = DataCache.CurrentRentalAgreement.RAName;
+				lblCustomerName.Text = DataCache.CurrentRentalAgreement.CustomerName;
 				txtFuelPref.Text = DataCache.CurrentRentalAgreement.FuelOption;
 				lblCIMilesText.Text = GetMilesOrKms(DataCache.CurrentRentalAgreement.RAVehicle.MilesOrKms);
 				txtIsRefuelled.Text = "N";
@@ -898,7 +899,7 @@ namespace WM5Pearl.PearlUserControls.Common
 				coFuel = CommonFunctions.GetDoubleValue(DataCache.CurrentRentalAgreement.CheckOutFuel);
 				lblCOFuel.Text = coFuel.ToString() + "/" + FUEL_FRACTION;
 				double kilosPerLitre = CommonFunctions.GetDoubleValue(DataCache.CurrentRentalAgreement.RAVehicle.KilosPerLitre);
-				double vts = CommonFunctions.GetDoubleValue(DataCache.CurrentRentalAgreement.RAVehicle.Vts);
+				double vts = CommonFunctions.GetDoubleValue(DataCache.CurrentRentalAgreement.RAVehicle.VehicleTankSize);
 				// This is the distance the check-out fuel should cover: km per litre times tank
 				// volume times the fraction of the tank that was full. Example: 12 * 50 * (6/8) =
 				// 450. When coFuel is 0, maxDistance is 0, so every distance is out of range and
@@ -906,12 +907,12 @@ namespace WM5Pearl.PearlUserControls.Common
 				maxDistance = (int)(kilosPerLitre * vts * (coFuel / FULL_TANK));
 
 				//COnfigure application parameters from settings
-				this.maxDayDistance = Settings.MaxDistance;
+				this.maxDayDistance = Settings.MaxDayDistance;
 				this.refuelTolerance = (double)Settings.RefuelTolerance;
 				this.fuelChargeMeasure = Settings.FuelChargeMeasure;
 				this.fuelChargeRange = (double)Settings.FuelChargeRange;
 				this.minRefuelDistance = Settings.MinRefuelDistance;
-				this.fsoReversal = Settings.FSOReversalValue;
+				this.fsoReversal = (int)Settings.FSOReversalValue;
 
 				fuelPreferenceC = DataCache.CurrentRentalAgreement.FuelOption;
 				fuelPreferenceU = DataCache.CurrentRentalAgreement.FuelOption;
@@ -920,7 +921,7 @@ namespace WM5Pearl.PearlUserControls.Common
 				isDateEditable = true;
 
 				//Confiure date and time input
-				if (DataCache.CurrentProcess == DataCache.CurrentProcessEnum.Collection)
+				if (DataCache.CurrentProcess == DataCache.CurrentProcessEnum.CollectionCheckIn)
 				{
 					dropOffDate = CommonFunctions.GetDateTime(DataCache.CurrentRentalAgreement.CurrentDateTime);
 					isCollection = true;
@@ -1119,7 +1120,7 @@ namespace WM5Pearl.PearlUserControls.Common
 			else if (txtBox.Name == txtHour.Name)
 			{
 				string hour = "";
-				if (!Validation.HourValid(txtBox.Text, ref hour))
+				if (!Validation.HourValid(DataCache.CurrentDateTime, this.txtDay.Text, this.readOnlyBoxMonth.Text, this.readOnlyBoxYear.Text, txtBox.Text, ref hour))
 				{
 					return false;
 				}
@@ -1137,7 +1138,7 @@ namespace WM5Pearl.PearlUserControls.Common
 			else if (txtBox.Name == txtMin.Name)
 			{
 				string min = "";
-				if (!Validation.MinuteValid(DataCache.CurrentDateTime, txtBox.Text, this.txtHour.Text, this.txtDay.Text, ref min))
+				if (!Validation.MinuteValid(DataCache.CurrentDateTime, this.txtDay.Text, this.readOnlyBoxMonth.Text, this.readOnlyBoxYear.Text, this.txtHour.Text, txtBox.Text, ref min))
 				{
 					return false;
 				}
@@ -1705,7 +1706,7 @@ namespace WM5Pearl.PearlUserControls.Common
 				fuelPreferenceU = "N";
 				return;
 			}
-			else if (distance > Settings.MaxDistance || ciFuel > indicativeFuel)
+			else if (distance > Settings.MaxDayDistance || ciFuel > indicativeFuel)
 			{
 				refuelled = "Y";
 				return;
@@ -1817,11 +1818,11 @@ namespace WM5Pearl.PearlUserControls.Common
 				// showCollection. When that screen returns, OnActivate calls this method again,
 				// and the send, print and navigate steps then run.
 				if (isCollection && !showCollection &&
-					DataCache.CurrentProcess == DataCache.CurrentProcessEnum.Collection)
+					DataCache.CurrentProcess == DataCache.CurrentProcessEnum.CollectionCheckIn)
 				{
 					showCollection = true;
 
-					NavigateTo(new NavigationParameters(this, "", typeof(CollectionFee), null, false, false));
+					NavigateTo(new NavigationParameters(this, "", typeof(CollectionCheckIn.CollectionFee), null, false, false));
 					return;
 				}
 
@@ -1852,12 +1853,12 @@ namespace WM5Pearl.PearlUserControls.Common
 			}
 
 			// No printer script means no receipt, and IsReceiptPrinted stays unchanged.
-			if (CommonFunctions.IsEmptyString(DataCache.CurrentRentalAgreement.CheckInData.PrinterScript))
+			if (CommonFunctions.IsEmptyString(DataCache.CurrentRentalAgreement.CheckInData.CheckinDocument.PrinterString))
 			{
 				return;
 			}
 
-			Printer.Print(DataCache.CurrentRentalAgreement.CheckInData.PrinterScript);
+			WM5PearlClassLibrary.Printing.PrinterManager.Print(DataCache.CurrentRentalAgreement.CheckInData.CheckinDocument);
 			DataCache.IsReceiptPrinted = true;
 		}
 

@@ -2,14 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using WM5Pearl.VelreNexException;
 using WM5PearlClassLibrary;
-using WM5PearlClassLibrary.DTO;
-using WM5PearlClassLibrary.Settings;
 using WM5Pearl.Classes;
 using VelreNexUtilities;
-using Location=WM5PearlClassLibrary.DTO.Location;
-using WM5PearlClassLibrary.RefusalReason;
 
 namespace WM5Pearl.PearlUserControls.Common
 {

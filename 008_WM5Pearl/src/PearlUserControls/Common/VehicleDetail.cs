@@ -3,10 +3,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using WM5Pearl.PearlUserControls;
 using WM5PearlClassLibrary;
-using WM5PearlClassLibrary.Window;
 using VelreNexMessageLibrary;
 using VelreNexMessageLibrary.Requests;
-using WM5PearlClassLibrary.Messages;
 
 namespace WM5Pearl.PearlUserControls.Common
 {
@@ -717,7 +715,7 @@ namespace WM5Pearl.PearlUserControls.Common
 			lblColour.Text = DataCache.CurrentRentalAgreement.RAVehicle.Colour;
 			lblDocNum.Text = DataCache.CurrentRentalAgreement.RANumber;
 
-			if (DataCache.CurrentProcess == DataCache.CurrentProcessEnum.Checkin || DataCache.CurrentProcess == DataCache.CurrentProcessEnum.CheckinWithoutRes)
+			if (DataCache.CurrentProcess == DataCache.CurrentProcessEnum.CheckIn || DataCache.CurrentProcess == DataCache.CurrentProcessEnum.CheckinWithoutRes)
 			{
 				// A drop-off site counts as changed when either the mnemonic or the brand differs,
 				// so the same mnemonic under another brand still triggers the flashing due
@@ -881,7 +879,7 @@ namespace WM5Pearl.PearlUserControls.Common
 							WM5Pearl.Classes.ExchangeTypeOption option = new WM5Pearl.Classes.ExchangeTypeOption();
 							option.headerLine = "Vehicle Exchange Types";
 							WM5Pearl.Classes.NavigationParameters navParams = new WM5Pearl.Classes.NavigationParameters();
-							navParams.DestinationControl = typeof( WM5Pearl.PearlUserControls.Common.OptionSelection );
+							navParams.DestinationControl = typeof( WM5Pearl.PearlUserControls.OptionSelection );
 							navParams.MenuOption = option;
 							this.NavigateTo( navParams );	
 							isVehicleExchangeRequested = true;

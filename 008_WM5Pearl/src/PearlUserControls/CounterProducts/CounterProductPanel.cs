@@ -2,12 +2,8 @@ using WM5PearlClassLibrary.CounterProducts;
 using Symbol.Barcode;
 using System.Windows.Forms;
 using WM5PearlClassLibrary;
-using WM5PearlClassLibrary.StaticData;
-using WMDeviceSpecificAbstraction;
 using VelreNexInterfaces;
-using VelreNexMessageLibrary.WMVehicleInventoryService;
 using VelreNexUtilities;
-using WM5PearlClassLibrary.Finance;
 
 namespace WM5Pearl.PearlUserControls.CounterProducts
 {
@@ -48,11 +44,11 @@ namespace WM5Pearl.PearlUserControls.CounterProducts
         /// </summary>
         public void UpdateStatusIcons()
         {
-            this.picDamage.Visible = Product.Status == ProductStatus.DAMAGE;
-            this.picLost.Visible = Product.Status == ProductStatus.LOST;
+            this.picDamage.Visible = Product.Status == ProductStatus.Damaged;
+            this.picLost.Visible = Product.Status == ProductStatus.Lost;
             this.picOK.Visible = Product.Status == ProductStatus.OK;
-            this.picUnknown.Visible = Product.Status == ProductStatus.UNKNOWN;
-            this.picStolen.Visible = Product.Status == ProductStatus.STOLEN;
+            this.picUnknown.Visible = Product.Status == ProductStatus.Unknown;
+            this.picStolen.Visible = Product.Status == ProductStatus.Stolen;
         }
     }
 }

@@ -152,24 +152,24 @@ namespace WM5Pearl.PearlUserControls.CounterProducts
                         // case.
                         switch (product.Status)
                         {
-                            case ProductStatus.Declined:
-                                product.Status = ProductStatus.Loose;
+                            case ProductStatus.Damaged:
+                                product.Status = ProductStatus.Lost;
                                 break;
 
-                            case ProductStatus.Loose:
-                                product.Status = ProductStatus.SoldAtCounter;
+                            case ProductStatus.Lost:
+                                product.Status = ProductStatus.Stolen;
                                 break;
 
                             case ProductStatus.Unknown:
-                                product.Status = ProductStatus.Offered;
+                                product.Status = ProductStatus.OK;
                                 break;
 
-                            case ProductStatus.Offered:
-                                product.Status = ProductStatus.Declined;
+                            case ProductStatus.OK:
+                                product.Status = ProductStatus.Damaged;
                                 break;
 
-                            case ProductStatus.SoldAtCounter:
-                                product.Status = ProductStatus.Offered;
+                            case ProductStatus.Stolen:
+                                product.Status = ProductStatus.OK;
                                 break;
 
                             default:

@@ -7,7 +7,6 @@ namespace WM5Pearl.PearlUserControls.Damage
     using System.Windows.Forms;
     using WM5Pearl.Forms;
     using WM5Pearl.PearlUserControls.Display;
-    using WM5Pearl.VelreNexException;
     using WM5PearlClassLibrary;
     using WM5PearlClassLibrary.Damage;
     using WM5PearlClassLibrary.Damage.DTO;

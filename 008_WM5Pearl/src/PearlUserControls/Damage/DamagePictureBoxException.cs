@@ -2,7 +2,6 @@ using System;
 using VelreNexUtilities;
 using VelreNexInterfaces;
 using System.Windows.Forms;
-using VelreNexInterfaces.Logger;
 
 namespace WM5Pearl.PearlUserControls.Damage
 {

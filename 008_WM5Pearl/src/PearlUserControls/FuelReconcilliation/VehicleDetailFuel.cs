@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using WM5PearlClassLibrary;
-using WM5PearlClassLibrary.Settings;
+using static WM5PearlClassLibrary.Settings;
 using WM5PearlClassLibrary.Resources;
 using WM5Pearl.Classes;
 using VelreNexUtilities;
@@ -44,7 +44,7 @@ namespace WM5Pearl.PearlUserControls.FuelReconcilliation
             DataCache.CurrentDocumentNumber,
             device.Country.CountryId,
             Settings.CurrentUser.UserId,
-            DeviceID.DeviceIDSingleton.ID,
+            WM5PearlClassLibrary.DeviceID.DeviceIDSingleton.ID,
             Settings.CurrentLocation.RentalLocationMnemonic,
             device.Brand);
         }

@@ -284,7 +284,7 @@ namespace WM5Pearl.PearlUserControls.Login
             // hidden.
             if (IsDevice())
             {
-                deviceSerial.Text = "Device: " + DeviceID.DeviceIDSingleton.ID;
+                deviceSerial.Text = "Device: " + WM5PearlClassLibrary.DeviceID.DeviceIDSingleton.ID;
                 deviceSerial.Visible = true;
             }
             else
@@ -332,7 +332,7 @@ namespace WM5Pearl.PearlUserControls.Login
 
         public virtual void HandleKeys(KeyPressEventArgs e)
         {
-            if (KeyMappings.IsGoBackChar(e.KeyChar))
+            if (Settings.KeyMappings.IsGoBackChar(e.KeyChar))
             {
                 txtUserId.Text = string.Empty;
                 txtPassword.Text = string.Empty;
@@ -394,7 +394,7 @@ namespace WM5Pearl.PearlUserControls.Login
         {
             try
             {
-                bool phoneIsOn = DeviceID.DeviceIDSingleton.Device.PhoneIsActive;
+                bool phoneIsOn = WM5PearlClassLibrary.DeviceID.DeviceIDSingleton.Device.PhoneIsActive;
                 // The phone query runs off the UI thread, so the result has to be marshalled back
                 // with Invoke before it touches controls.
                 this.Invoke(new SetPhoneStateIcon(UpdatePhoneIsOnState), new object[] { phoneIsOn }); 
@@ -512,7 +512,7 @@ namespace WM5Pearl.PearlUserControls.Login
         {
             if (WM5PearlClassLibrary.DeviceID.DeviceIDSingleton.Device.PhoneIsActive) 
             { 
-                WM5PearlClassLibrary.DeviceID.DeviceIDSingleton.Device.SwitchOnPhone(); 
+                SwitchOnPhone(false, false); 
             }
         }
 
@@ -540,7 +540,7 @@ namespace WM5Pearl.PearlUserControls.Login
         #region Private Methods
         private void txtUserId_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (KeyMappings.IsEnterChar(e.KeyChar))
+            if (Settings.KeyMappings.IsEnterChar(e.KeyChar))
             {
                 txtPassword.Focus();
             }
@@ -557,7 +557,7 @@ namespace WM5Pearl.PearlUserControls.Login
             {
                 // Dynamic devices keep both icons hidden. The cached state and the icons are
                 // updated only on other devices.
-                if (!DeviceID.DeviceIDSingleton.Device.IsDynamicDevice)
+                if (!WM5PearlClassLibrary.DeviceID.DeviceIDSingleton.Device.IsDynamicDevice)
                 {
                     phoneIsOn = value;
                     phoneIcon.Visible = value;
@@ -575,7 +575,7 @@ namespace WM5Pearl.PearlUserControls.Login
                     SwitchOnPhone();
                     // After the toggle, the icon is set from the device's real phone state, not
                     // from the state that was requested.
-                    PhoneIsOn = DeviceID.DeviceIDSingleton.Device.PhoneIsActive;
+                    PhoneIsOn = WM5PearlClassLibrary.DeviceID.DeviceIDSingleton.Device.PhoneIsActive;
                 }
             }
             catch (Exception ex)
@@ -591,7 +591,7 @@ namespace WM5Pearl.PearlUserControls.Login
                 if (!gettingPhoneState)
                 {
                     SwitchOffPhone();
-                    PhoneIsOn = DeviceID.DeviceIDSingleton.Device.PhoneIsActive;
+                    PhoneIsOn = WM5PearlClassLibrary.DeviceID.DeviceIDSingleton.Device.PhoneIsActive;
                 }
             }
             catch (Exception ex)

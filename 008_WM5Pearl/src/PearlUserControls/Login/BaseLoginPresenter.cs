@@ -3,7 +3,6 @@ using WM5Pearl.Connection;
 using WM5PearlClassLibrary;
 using WM5Pearl.Classes;
 using VelreNexMessageLibrary.Requests;
-using WM5PearlClassLibrary.Common;
 
 namespace WM5Pearl.PearlUserControls.Login
 {
@@ -62,7 +61,7 @@ namespace WM5Pearl.PearlUserControls.Login
 				}
                 else
                 {
-                    throw new ServerDownException( "Server is unavailable" );
+                    throw new WM5PearlClassLibrary.ServerDownException( "Server is unavailable" );
                 }
             }
             finally

@@ -1,10 +1,8 @@
 using WM5PearlClassLibrary;
 using VelreNexMessageLibrary.Requests;
 using VelreNexMessageLibrary.Responses;
-using VelreNexMessageLibrary.Exceptions;
-using WM5PearlClassLibrary.Exceptions;
 using WM5PearlClassLibrary.Logon;
-using WM5PearlClassLibrary.Settings;
+using static WM5PearlClassLibrary.Settings;
 using WM5PearlClassLibrary.DeviceID;
 
 namespace WM5Pearl.PearlUserControls.Login

@@ -1,11 +1,9 @@
 using System;
 using System.Windows.Forms;
 using VelreNexUtilities;
-using VelreNexUtilities.Comms;
 using WM5PearlClassLibrary;
 using WM5PearlClassLibrary.Printing;
 
-using WM5PearlClassLibrary.Authentication;
 
 
 namespace WM5Pearl.PearlUserControls.Login

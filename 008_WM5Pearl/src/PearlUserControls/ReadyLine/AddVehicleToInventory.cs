@@ -5,7 +5,7 @@ namespace WM5Pearl.PearlUserControls.ReadyLine
 {
     using WM5Pearl.Classes;
     using WM5Pearl.Classes.Barcode;
-    using WM5PearlClassLibrary.Settings;
+    using WM5PearlClassLibrary;
 
 
     public partial class AddVehicleToInventory : BaseControl, IHandleKeys, IHandleScanner
@@ -132,7 +132,7 @@ namespace WM5Pearl.PearlUserControls.ReadyLine
                 this.Dispose();
                 return;
             }
-            if ( KeyMappings.IsRestartChar( e.KeyChar ) )
+            if ( Settings.KeyMappings.IsRestartChar( e.KeyChar ) )
             {
                 this.OnScannerEnabled( false );
                 e.Handled = true;
@@ -155,7 +155,7 @@ namespace WM5Pearl.PearlUserControls.ReadyLine
             {
                 // Enter with an empty MVA does nothing; on success the field is cleared for the
                 // next vehicle.
-                if ( KeyMappings.IsEnterChar( keyChar ) && !string.IsNullOrEmpty( this.txtMVA.Text ) )
+                if ( Settings.KeyMappings.IsEnterChar( keyChar ) && !string.IsNullOrEmpty( this.txtMVA.Text ) )
                 {
                     this.AddToInventory();
                     SetControlDefaults();

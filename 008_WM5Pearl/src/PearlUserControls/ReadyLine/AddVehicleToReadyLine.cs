@@ -7,7 +7,7 @@ using WM5Pearl.Classes;
 using WM5Pearl.Classes.Barcode;
 using WM5PearlClassLibrary;
 using Symbol.Barcode;
-using WM5PearlClassLibrary.Settings;
+using static WM5PearlClassLibrary.Settings;
 using WM5Pearl.PearlUserControls.Input;
 
 namespace WM5Pearl.PearlUserControls.ReadyLine
@@ -218,7 +218,7 @@ namespace WM5Pearl.PearlUserControls.ReadyLine
                 return;
             }
 
-            if (KeyMappings.IsRestartChar(e.KeyChar))
+            if (Settings.KeyMappings.IsRestartChar(e.KeyChar))
             {
                 OnScannerEnabled(false);
                 e.Handled = true;
@@ -241,7 +241,7 @@ namespace WM5Pearl.PearlUserControls.ReadyLine
 
             try
             {
-                if (KeyMappings.IsEnterChar(c))
+                if (Settings.KeyMappings.IsEnterChar(c))
                 {
                     if (tb == txtMVA)
                     {
@@ -274,7 +274,7 @@ namespace WM5Pearl.PearlUserControls.ReadyLine
                     }
                 }
                 else
-                    if (KeyMappings.IsBackspaceChar(c) && tb.Text == string.Empty)
+                    if (Settings.KeyMappings.IsBackspaceChar(c) && tb.Text == string.Empty)
                     {
                         controlEntryOrder.PreviousControl(tb).Focus();
                     }

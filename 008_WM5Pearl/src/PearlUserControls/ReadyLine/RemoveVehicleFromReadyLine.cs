@@ -6,7 +6,7 @@ using Symbol.Barcode;
 using WM5Pearl.Classes;
 using WM5Pearl.Classes.Barcode;
 using WM5PearlClassLibrary;
-using WM5PearlClassLibrary.Settings;
+using static WM5PearlClassLibrary.Settings;
 using VelreNexUtilities;
 
 namespace WM5Pearl.PearlUserControls.ReadyLine
@@ -124,7 +124,7 @@ namespace WM5Pearl.PearlUserControls.ReadyLine
                 e.Handled = true;
                 this.Dispose();
             }
-            else if (KeyMappings.IsRestartChar(e.KeyChar))
+            else if (Settings.KeyMappings.IsRestartChar(e.KeyChar))
             {
                 this.OnScannerEnabled(false);
                 e.Handled = true;
@@ -204,7 +204,7 @@ namespace WM5Pearl.PearlUserControls.ReadyLine
         {
             try
             {
-                if (KeyMappings.IsEnterChar(e.KeyChar))
+                if (Settings.KeyMappings.IsEnterChar(e.KeyChar))
                 {
                     if (this.MVA != String.Empty)
                     {
@@ -225,7 +225,7 @@ namespace WM5Pearl.PearlUserControls.ReadyLine
                         this.txtReg.Focus();
                     }
                 }
-                else if (KeyMappings.IsBackspaceChar(e.KeyChar) && txtMVA.Text == string.Empty)
+                else if (Settings.KeyMappings.IsBackspaceChar(e.KeyChar) && txtMVA.Text == string.Empty)
                 {
                     this.txtReg.Focus();
                 }
@@ -240,7 +240,7 @@ namespace WM5Pearl.PearlUserControls.ReadyLine
         {
             try
             {
-                if (KeyMappings.IsEnterChar(e.KeyChar))
+                if (Settings.KeyMappings.IsEnterChar(e.KeyChar))
                 {
                     if (this.txtReg.Text.Trim() != string.Empty)
                     {
@@ -254,7 +254,7 @@ namespace WM5Pearl.PearlUserControls.ReadyLine
                         this.txtMVA.Focus();
                     }
                 }
-                else if (KeyMappings.IsBackspaceChar(e.KeyChar) && txtReg.Text == string.Empty)
+                else if (Settings.KeyMappings.IsBackspaceChar(e.KeyChar) && txtReg.Text == string.Empty)
                 {
                     // The country text is selected so typing replaces it rather than adding to it.
                     txtCountry.SelectAll();
@@ -271,7 +271,7 @@ namespace WM5Pearl.PearlUserControls.ReadyLine
         {
             try
             {
-                if (KeyMappings.IsEnterChar(e.KeyChar))
+                if (Settings.KeyMappings.IsEnterChar(e.KeyChar))
                 {
                     txtReg.Focus();
                 }

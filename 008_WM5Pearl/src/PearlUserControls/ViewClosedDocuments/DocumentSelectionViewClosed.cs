@@ -1,7 +1,5 @@
 using System.Windows.Forms;
-using WM5Pearl.VelreNexException;
 using WM5PearlClassLibrary;
-using WM5PearlClassLibrary.Settings;
 using WM5Pearl.PearlUserControls.Common;
 
 namespace WM5Pearl.PearlUserControls.ViewClosedDocuments

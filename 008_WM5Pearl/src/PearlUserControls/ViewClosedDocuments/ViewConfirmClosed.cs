@@ -8,11 +8,6 @@ using WM5Pearl.Classes;
 using WM5Pearl.PearlUserControls.Charges;
 using WM5Pearl.PearlUserControls.Display;
 using WM5Pearl.PearlUserControls.Input;
-using WM5Pearl.PearlUserControls.Layout;
-using WM5Pearl.PearlUserControls.Navigation;
-using WM5Pearl.PearlUserControls.Patterns;
-using WM5Pearl.PearlUserControls.Worksheet;
-using WM5Pearl.PearlUserControls.Worksheets;
 using WM5PearlClassLibrary;
 using WM5PearlClassLibrary.Printing;
 
@@ -21,7 +16,7 @@ namespace WM5Pearl.PearlUserControls.ViewClosedDocuments
     /// <summary>
     /// This screen handles printing the Vehicle Document/Rental Document and entry of IRF and the customer has signed question.
     /// </summary>
-    public partial class ViewConfirmClosed : WM5Pearl.PearlUserControls.Layout.BaseControl, IHandleKeys, IHandleTimer
+    public partial class ViewConfirmClosed : WM5Pearl.PearlUserControls.BaseControl, IHandleKeys, IHandleTimer
     {
 
         #region Private Constants
@@ -373,7 +368,7 @@ namespace WM5Pearl.PearlUserControls.ViewClosedDocuments
 
         private bool UserCanModifyCash()
         {
-            return WM5PearlClassLibrary.Settings.CurrentUser.CanUseFunction(UsersAvailableFunction.ChangeModifyCashPaymentAmount);
+            return WM5PearlClassLibrary.Settings.CurrentUser.CanUseFunction(UsersAvailableFunction.ModifyCash);
         }
 
         #endregion

@@ -3,7 +3,6 @@ namespace WM5Pearl.PearlUserControls.Common
     using System.Windows.Forms;
 
     using WM5Pearl.Classes;
-	using Microsoft.CompactFramework.Design;
 
 	public class BreakOut : BaseControl
 	{

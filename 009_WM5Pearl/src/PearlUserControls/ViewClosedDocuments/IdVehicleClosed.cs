@@ -3,7 +3,6 @@ namespace WM5Pearl.PearlUserControls.ViewClosedDocuments
     using WM5Pearl.Classes;
     using WM5Pearl.PearlUserControls.Common;
 
-    using Microsoft.CompactFramework.Design;
 
     public class IdVehicleClosed : IdVehicle
 	{

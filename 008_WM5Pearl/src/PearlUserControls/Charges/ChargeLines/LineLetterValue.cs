@@ -2,9 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using WM5Pearl.NetCFControls;
-using WM5Pearl.PearlUserControls.Internals;
-using WM5Pearl.PearlUserControls.Charges.ChargeNodes;
 using WM5PearlClassLibrary;
 using WM5PearlClassLibrary.ChargeObjects;
 

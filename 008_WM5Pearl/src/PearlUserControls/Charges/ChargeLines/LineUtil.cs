@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using WM5Pearl.PearlUserControls.Internals;
 
 namespace WM5Pearl.PearlUserControls.Charges.ChargeLines
 {

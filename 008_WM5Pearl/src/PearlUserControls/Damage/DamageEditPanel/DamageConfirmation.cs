@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using WM5Pearl.Classes;
-using WM5PearlClassLibrary.Settings;
+using WM5PearlClassLibrary;
 using WM5PearlClassLibrary.Damage;
 
 namespace WM5Pearl.PearlUserControls.Damage.DamageEditPanel
@@ -63,12 +63,12 @@ namespace WM5Pearl.PearlUserControls.Damage.DamageEditPanel
 		{
 		    try
             {
-                if (KeyMappings.IsEnterChar(e.KeyChar))
+                if (Settings.KeyMappings.IsEnterChar(e.KeyChar))
                 {
                     HandleEnter();
                     e.Handled = true;
                 }
-                else if (KeyMappings.IsGoBackChar(e.KeyChar))
+                else if (Settings.KeyMappings.IsGoBackChar(e.KeyChar))
                 {
                     e.Handled = true;
                     HandleGoBack();

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using WM5Pearl.Classes;
 using WM5PearlClassLibrary;
 using WM5PearlClassLibrary.Damage;
-using WM5PearlClassLibrary.Settings;
 
 namespace WM5Pearl.PearlUserControls.Damage.DamageEditPanel
 {
@@ -159,12 +158,12 @@ namespace WM5Pearl.PearlUserControls.Damage.DamageEditPanel
                     // handlers; the counts change only when the damage is editable.
                     e.Handled = true;
                 }
-                else if (KeyMappings.IsGoBackChar(e.KeyChar) || (KeyMappings.IsEnterChar(e.KeyChar) && damage.ReadOnly))
+                else if (Settings.KeyMappings.IsGoBackChar(e.KeyChar) || (Settings.KeyMappings.IsEnterChar(e.KeyChar) && damage.ReadOnly))
                 {
                     e.Handled = true;
                     this.OnProcessingCancelled();
                 }
-                else if (KeyMappings.IsEnterChar(e.KeyChar))
+                else if (Settings.KeyMappings.IsEnterChar(e.KeyChar))
                 {
                     // int.Parse throws on empty or non-numeric text, and the catch shows it;
                     // nothing is saved in that case.

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using WM5PearlClassLibrary.Damage;
 using WM5Pearl.PearlUserControls.Display;
 using WM5Pearl.PearlUserControls;
-using WM5PearlClassLibrary.Settings;
+using WM5PearlClassLibrary;
 using WM5Pearl.Classes;
 
 namespace WM5Pearl.PearlUserControls.Damage.DamageEditPanel
@@ -198,13 +198,13 @@ namespace WM5Pearl.PearlUserControls.Damage.DamageEditPanel
                         e.Handled = true;
                     }
                 }
-                else if ( (KeyMappings.IsGoBackChar(e.KeyChar)) ||
-                          (KeyMappings.IsEnterChar(e.KeyChar) && damage.ReadOnly) )
+                else if ( (Settings.KeyMappings.IsGoBackChar(e.KeyChar)) ||
+                          (Settings.KeyMappings.IsEnterChar(e.KeyChar) && damage.ReadOnly) )
                 {
                     e.Handled = true;
                     OnProcessingCancelled();
                 }
-                else if (KeyMappings.IsEnterChar(e.KeyChar))
+                else if (Settings.KeyMappings.IsEnterChar(e.KeyChar))
                 {
                     // When the box matches the current state, Enter is treated as a cancel, so the
                     // handlers never receive an unchanged damage as an edit.

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using WM5Pearl.PearlUserControls.Display;
 using WM5PearlClassLibrary.Damage;
 using WM5Pearl.Classes;
-using WM5PearlClassLibrary.Settings;
+using WM5PearlClassLibrary;
 
 namespace WM5Pearl.PearlUserControls.Damage.DamageEditPanel
 {
@@ -116,7 +116,7 @@ namespace WM5Pearl.PearlUserControls.Damage.DamageEditPanel
                         OnProcessingComplete(damage);
                     }
                 }
-                else if (KeyMappings.IsBackspaceChar(key))
+                else if (Settings.KeyMappings.IsBackspaceChar(key))
                 {
                     e.Handled = true;
                     OnProcessingCancelled();
