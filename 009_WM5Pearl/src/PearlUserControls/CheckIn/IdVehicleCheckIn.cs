@@ -1,6 +1,8 @@
 namespace WM5Pearl.PearlUserControls.CheckIn
 {
+	using System;
 	using WM5Pearl.Classes;
+	using WM5Pearl.Classes.Barcode;
 	using WM5Pearl.PearlUserControls.Common;
 
 
@@ -9,9 +11,27 @@ namespace WM5Pearl.PearlUserControls.CheckIn
         public IdVehicleCheckIn()
         {}
 
+
+        internal override IBarcodeVisitor GetBarcodeVisitor()
+        {
+            return new BarcodeOpenRentalAgreementVisitor();
+        }
+
+        internal override Type GetDocumentSelectionControl()
+        {
+            return typeof(DocumentSelectionForCheckIn);
+        }
+
+        internal override Type GetVehicleDetailControl()
+        {
+            return typeof(VehicleDetailCheckIn);
+        }
+
 		#region Destructor
         protected override void Dispose( bool disposing )
-		{}
+		{
+            base.Dispose(disposing);
+        }
 		#endregion
 	}
 }

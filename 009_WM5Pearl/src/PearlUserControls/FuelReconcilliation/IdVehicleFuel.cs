@@ -1,6 +1,8 @@
 namespace WM5Pearl.PearlUserControls.FuelReconcilliation
 {
+    using System;
     using WM5Pearl.Classes;
+    using WM5Pearl.Classes.Barcode;
     using WM5Pearl.PearlUserControls.Common;
 
     public class IdVehicleFuel : IdVehicle
@@ -9,9 +11,27 @@ namespace WM5Pearl.PearlUserControls.FuelReconcilliation
         public IdVehicleFuel()
         { }
 
+
+        internal override IBarcodeVisitor GetBarcodeVisitor()
+        {
+            return new BarcodeRentalAgreementForFuelReconciliationVisitor();
+        }
+
+        internal override Type GetDocumentSelectionControl()
+        {
+            return typeof(DocumentSelectionFuelReconciliation);
+        }
+
+        internal override Type GetVehicleDetailControl()
+        {
+            return typeof(VehicleDetailFuel);
+        }
+
 		#region Destructor
         protected override void Dispose( bool disposing )
-		{}
+		{
+            base.Dispose(disposing);
+        }
 		#endregion
 	}
 }
