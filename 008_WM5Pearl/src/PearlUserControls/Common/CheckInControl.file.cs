@@ -1909,7 +1909,7 @@ namespace WM5Pearl.PearlUserControls.Common
 					CIData.DamagesList = DataCache.CurrentRentalAgreement.RAVehicle.DamageList.GetUpdates();
 				}
 				CIData.DistanceReadingCorrect = "Y";
-				CIData.ThirdPartyCheckin = "N";
+				CIData.ThirdPartyCheckin = CommonFunctions.MakeValidYOrN(DataCache.CurrentRentalAgreement.ThirdPartyIndicator);
 				CIData.OfflineCheckin = "";
 
 				if (DataCache.IsVehicleExchange)
