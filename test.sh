@@ -6,7 +6,7 @@ cd "$(dirname "$0")"
 
 packages="mono-runtime libmono-system-windows-forms4.0-cil libmono-system-web-services4.0-cil
   libmono-system-runtime4.0-cil libmono-system-xml-linq4.0-cil libmono-system-runtime-serialization4.0-cil
-  xvfb xauth"
+  fonts-urw-base35 xvfb xauth gcc libc6-dev"
 missing=""
 for p in $packages; do dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"; done
 if [ -n "$missing" ]; then
