@@ -10,7 +10,9 @@ using VelreNexMessageLibrary.Requests;
 using VelreNexMessageLibrary.Responses;
 using VelreNexMessageLibrary.ServiceFacade;
 using VelreNexMessageLibrary.Transport;
+using WM5PearlClassLibrary.ChargeObjects;
 using WM5PearlClassLibrary.Damage;
+using WM5PearlClassLibrary.Printing;
 
 namespace Tests
 {
@@ -160,6 +162,37 @@ namespace Tests
             Assert.AreEqual(-25.5, item(ChargeItem.ChargeItemType.AmountDue).ChargeAggregateAmount, 0.001);
             Assert.IsNotNull(item(ChargeItem.ChargeItemType.Unknown), "an unknown charge name is kept as Unknown");
             StringAssert.Contains("<req>D3</req>", http.Posted[0]);
+        }
+    
+        [Test]
+        public void ChargesAreGroupedByTheMappingsAndTheRestIsUnallocated()
+        {
+            List<ChargeItem> charges = new List<ChargeItem>
+            {
+                new ChargeItem(ChargeItem.ChargeItemType.RentalCharges, 100, 100, 0),
+                new ChargeItem(ChargeItem.ChargeItemType.CounterProducts, 15, 15, 0),
+                new ChargeItem(ChargeItem.ChargeItemType.RefuellingCharge, 30, 30, 0),
+                new ChargeItem(ChargeItem.ChargeItemType.LateReturnFee, 5, 5, 0)
+            };
+            ChargeMappings mappings = null;
+            List<ChargeNodeBase> groups = ChargeNodeManager.GetChargeNodes(charges, ref mappings);
+
+            Assert.AreEqual(115, groups.Find(g => g.Name == "RentalCharges").GetValue(), 0.001);
+            Assert.AreEqual(30, groups.Find(g => g.Name == "Fuel").GetValue(), 0.001);
+            ChargeNodeBase unallocated = groups.Find(g => g.Name == "Unallocated");
+            Assert.AreEqual(new[] { "LateReturnFee" }, unallocated.ChildNodes.ConvertAll(n => n.Name).ToArray());
+        }
+
+        [Test]
+        public void PrintPreprocessorsSwitchFontsAroundAccentsAndMakeNewlines()
+        {
+            IPrintPreprocessor chain = new PrintFontPreprocessor(new PrintNewlinePreprocessor(null));
+            string font = "! U1 SETLP Ari08pt.cpf 0 24";
+            string printed = chain.ConvertToPrinterString(new Document("FR", font + "\\nCaf\u00e9 5\\r\\n"));
+            Assert.AreEqual(font + "\nCaf" + font + "\n\u00e9" + font + "\n 5\r\n", printed);
+
+            // A language without a font mapping is printed as it is, newlines apart.
+            Assert.AreEqual("x\ny", chain.ConvertToPrinterString(new Document("XX", "x\\ny")));
         }
     }
 }
