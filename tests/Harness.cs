@@ -86,6 +86,12 @@ namespace Tests
             }
         }
 
+        /// <summary>The page number in the header bar.</summary>
+        public string PageNumber
+        {
+            get { return ((Label)typeof(MerlinControl).GetField("lblPageNum", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Merlin)).Text; }
+        }
+
         public Control Focused
         {
             get { return FindFocused(Form); }

@@ -10,6 +10,7 @@ using VelreNexMessageLibrary.Requests;
 using VelreNexMessageLibrary.Responses;
 using VelreNexMessageLibrary.ServiceFacade;
 using VelreNexMessageLibrary.Transport;
+using WM5Pearl.Classes.Barcode;
 using WM5PearlClassLibrary.ChargeObjects;
 using WM5PearlClassLibrary.Damage;
 using WM5PearlClassLibrary.Printing;
@@ -193,6 +194,32 @@ namespace Tests
 
             // A language without a font mapping is printed as it is, newlines apart.
             Assert.AreEqual("x\ny", chain.ConvertToPrinterString(new Document("XX", "x\\ny")));
+        }
+    
+        private class RecordingVisitor : IBarcodeVisitor
+        {
+            public string Seen;
+            public void VisitDocument(string documentNumber) { Seen = "document " + documentNumber; }
+            public void VisitMVA(string mva) { Seen = "vehicle " + mva; }
+            public void VisitMVAOrDocument(string barcode) { Seen = "vehicle or document " + barcode; }
+            public void VisitUnknown(string barcode) { Seen = "unknown " + barcode; }
+            public void VisitRegNumber(string regNumber) { Seen = "registration " + regNumber; }
+            public void VisitBayNumber(string bayNumber) { Seen = "bay " + bayNumber; }
+        }
+
+        [TestCase("300000001", "document 300000001")]
+        [TestCase("1000001", "vehicle 1000001")]
+        [TestCase("00001234567", "document 01234567")]
+        [TestCase("01000001", "vehicle or document 01000001")]
+        [TestCase("21000001", "vehicle 21000001")]
+        [TestCase("1000001000", "vehicle 1000001")]
+        [TestCase("A12", "bay A12")]
+        [TestCase("12345", "unknown 12345")]
+        public void ScannedCodesAreSortedByTheirShape(string barcode, string expected)
+        {
+            RecordingVisitor visitor = new RecordingVisitor();
+            new BarcodeInterpreter(barcode).Accept(visitor);
+            Assert.AreEqual(expected, visitor.Seen);
         }
     }
 }

@@ -85,6 +85,21 @@ namespace Tests
         }
 
         [Test]
+        public void TheHeaderShowsEachScreensPageAndBackReturnsDownTheStack()
+        {
+            app.LogOnToMainMenu();
+            app.Type("a");
+            Assert.AreEqual("28", app.PageNumber);
+            app.Type("\r300000001\r");   // the vehicle number is left empty: on to the document
+            Assert.IsInstanceOf<VehicleDetailCheckIn>(app.Screen, app.Text);
+            string detailPage = app.PageNumber;
+            app.GoBack();
+            Assert.IsInstanceOf<IdVehicleCheckIn>(app.Screen);
+            Assert.AreEqual("28", app.PageNumber);
+            Assert.AreNotEqual("28", detailPage);
+        }
+
+        [Test]
         public void RestartAndClearKeysWorkOnAnyScreen()
         {
             app.LogOnToMainMenu();
