@@ -89,7 +89,13 @@ namespace Tests
         /// <summary>The page number in the header bar.</summary>
         public string PageNumber
         {
-            get { return ((Label)typeof(MerlinControl).GetField("lblPageNum", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Merlin)).Text; }
+            get { return Header<Label>("lblPageNum").Text; }
+        }
+
+        /// <summary>A control of MerlinControl's header bar.</summary>
+        public T Header<T>(string name)
+        {
+            return (T)typeof(MerlinControl).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Merlin);
         }
 
         public Control Focused
@@ -213,10 +219,12 @@ namespace Tests
 
         protected virtual bool Registered { get { return true; } }
 
+        protected virtual bool ServerUp { get { return true; } }
+
         [SetUp]
         public void StartDesktop()
         {
-            app = new Desktop(Registered);
+            app = new Desktop(Registered, ServerUp);
         }
 
         [TearDown]

@@ -1,6 +1,9 @@
 using System.Linq;
 using Keys = System.Windows.Forms.Keys;
+using BrivoBex;
 using NUnit.Framework;
+using VelreNexMessageLibrary.Requests;
+using VelreNexMessageLibrary.Transport;
 using WM5Pearl.PearlUserControls;
 using WM5Pearl.PearlUserControls.Admin;
 using WM5Pearl.PearlUserControls.CheckIn;
@@ -24,6 +27,10 @@ namespace Tests
             Assert.IsTrue(Settings.CurrentUser.IsLoggedOn);
             Assert.AreEqual("LHR", Settings.CurrentLocation.RentalLocationMnemonic);
             StringAssert.Contains("LHR Zaltevex", app.Text);
+
+            // Messages went through the status decorator to the DotNetHttp plug-in, timed.
+            Assert.IsInstanceOf<HttpFacadeStatusDecorator>(HttpFacadeSingleton.HttpFacade);
+            Assert.GreaterOrEqual(MessageTimerSingleton.MessageTimer.GetMilliseconds(typeof(LoginRequest).FullName), 0);
         }
 
         [Test]
@@ -110,6 +117,23 @@ namespace Tests
             Assert.AreEqual("", app.Focused.Text);
             app.Key(Keys.End);
             Assert.IsInstanceOf<MainMenu>(app.Screen);
+        }
+    }
+
+    /// <summary>The server does not answer.</summary>
+    public class ServerDownTests : DesktopTest
+    {
+        protected override bool ServerUp { get { return false; } }
+
+        [Test]
+        public void TheLogonShowsTheOfflineIconAndRefusesToLogOn()
+        {
+            Assert.IsInstanceOf<Login>(app.Screen);
+            Assert.IsTrue(DataCache.ConnectionFailed);
+            Assert.IsNotNull(app.Header<System.Windows.Forms.PictureBox>("picHeaderImage").Image, "offline icon");
+            app.Type("1001\r1111\r");
+            Assert.IsInstanceOf<ErrorControl>(app.Screen);
+            StringAssert.Contains("unavailable", app.Text);
         }
     }
 
