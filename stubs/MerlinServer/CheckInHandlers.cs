@@ -155,7 +155,6 @@ namespace MerlinServer
 
             int km;
             if (!Text.TryInt(m["dom"], out km)) throw new ReplyError("INVALID CHECK-IN MILEAGE '" + (m["dom"] ?? "") + "'");
-            if (km < a.OutKm) throw new ReplyError("CHECK-IN MILEAGE " + km + " IS BELOW CHECK-OUT MILEAGE " + a.OutKm);
             c.Km = km;
 
             double fuel;

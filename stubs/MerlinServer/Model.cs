@@ -154,8 +154,10 @@ namespace MerlinServer
             }
             if (!string.IsNullOrEmpty(reg))
             {
+                // The client sends the registration behind its country code (IdVehicle.RegNumber).
                 string r = Text.Plate(reg);
-                return Vehicles.FirstOrDefault(v => Text.Plate(v.Reg) == r);
+                string country = Setting("country", "");
+                return Vehicles.FirstOrDefault(v => Text.Plate(v.Reg) == r || country + Text.Plate(v.Reg) == r);
             }
             return null;
         }
