@@ -1720,7 +1720,7 @@ namespace WM5Pearl.PearlUserControls.Common
 
 			try
 			{
-				if (keyChar.ToString().ToUpper() == "A" || keyChar.ToString().ToUpper() == "B" || keyChar.ToString().ToUpper() == "C")
+				if (keyChar.ToString().ToUpper() == "A" || keyChar.ToString().ToUpper() == "B" || keyChar.ToString().ToUpper() == "C" || keyChar.ToString().ToUpper() == "D")
 				{
 					optionLetter = keyChar.ToString().ToUpper();
 					switch (optionLetter)
@@ -1756,6 +1756,12 @@ namespace WM5Pearl.PearlUserControls.Common
 										NavigateTo(new NavigationParameters(this, "", typeof(DamageEditor), null, false, false));
 										return true;
 									}
+									else if (DataCache.CurrentRentalAgreement.CounterProducts.ContainsUnknownStatuses)
+									{
+										// every counter product needs its status before the check-in
+										NavigateToCounterProducts();
+										return true;
+									}
 									else
 									{
 										//just to make sure damage is viewed once
@@ -1783,6 +1789,14 @@ namespace WM5Pearl.PearlUserControls.Common
 							{
 								isDamageViewed = true;
 								NavigateTo(new NavigationParameters(this, "", typeof(DamageEditor), null, false, false));
+								break;
+							}
+						case "D":
+							{
+								if (DataCache.CurrentRentalAgreement.CounterProducts.Count > 0)
+								{
+									NavigateToCounterProducts();
+								}
 								break;
 							}
 					}
@@ -1862,6 +1876,13 @@ namespace WM5Pearl.PearlUserControls.Common
 			DataCache.IsReceiptPrinted = true;
 		}
 
+		private void NavigateToCounterProducts()
+		{
+			NavigationParameters counterProductParams = new NavigationParameters(this, "", typeof(CounterProducts.CounterProductsControl), null, false, false);
+			counterProductParams.DestinationControlArgs = new object[] { new CounterProducts.CounterProductPresenter(false) };
+			NavigateTo(counterProductParams);
+		}
+
 		private void ShowDamageConfirm()
 		{
 			if (!txtConfirmDamage.Visible)
@@ -1908,6 +1929,7 @@ namespace WM5Pearl.PearlUserControls.Common
 				{
 					CIData.DamagesList = DataCache.CurrentRentalAgreement.RAVehicle.DamageList.GetUpdates();
 				}
+				CIData.CounterProductList = DataCache.CurrentRentalAgreement.CounterProducts;
 				CIData.DistanceReadingCorrect = "Y";
 				CIData.ThirdPartyCheckin = CommonFunctions.MakeValidYOrN(DataCache.CurrentRentalAgreement.ThirdPartyIndicator);
 				CIData.OfflineCheckin = "";
