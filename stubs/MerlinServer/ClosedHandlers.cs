@@ -170,7 +170,7 @@ namespace MerlinServer
             if (mva.Length > 0 && D.FindVehicle(mva, null) != v) throw new ReplyError("MVA " + mva + " IS NOT ON DOCUMENT " + a.Doc);
             double qty, cost;
             int pump, odo;
-            if (!Text.TryNum(m["rfqu"], out qty) || qty <= 0) throw new ReplyError("INVALID FUEL QUANTITY '" + (m["rfqu"] ?? "") + "'");
+            if (!Text.TryNum(m["rfqu"], out qty) || qty < 0) throw new ReplyError("INVALID FUEL QUANTITY '" + (m["rfqu"] ?? "") + "'");
             if (!Text.TryNum(m["rfcu"], out cost) || cost < 0) throw new ReplyError("INVALID COST PER UNIT '" + (m["rfcu"] ?? "") + "'");
             if (!string.IsNullOrEmpty(m["rfpn"]) && !Text.TryInt(m["rfpn"], out pump)) throw new ReplyError("INVALID PUMP NUMBER '" + m["rfpn"] + "'");
             if (!string.IsNullOrEmpty(m["rfo"]) && !Text.TryInt(m["rfo"], out odo)) throw new ReplyError("INVALID ODOMETER READING '" + m["rfo"] + "'");

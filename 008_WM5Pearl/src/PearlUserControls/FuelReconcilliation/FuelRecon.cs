@@ -260,7 +260,7 @@ namespace WM5Pearl.PearlUserControls.FuelReconcilliation
                             txtSetFocus.SelectAll();
                     }                    
                 }
-                else
+                else if (!isCenterTransferable)
                 {
                     string ra = DataCache.CurrentRentalAgreement.RANumber;
                     string brand = DataCache.CurrentRentalAgreement.Brand;
