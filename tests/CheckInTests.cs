@@ -33,6 +33,8 @@ namespace Tests
             app.Type("12400\r6\rn\r\r");     // km, fuel eighths, refuelled, fuel preference
             Assert.IsInstanceOf<DamageEditor>(app.Screen, "the vehicle's damage is shown before it is checked in");
             app.Enter();
+            Assert.IsInstanceOf<CheckInNormal>(app.Screen);
+            app.Enter();                     // check in
             Assert.IsInstanceOf<ChargeSummary>(app.Screen);
             StringAssert.Contains("AMOUNT DUE | GBP116.00", Reverse(app.Text));
 
@@ -70,7 +72,8 @@ namespace Tests
 
             app.Enter();
             app.Type("30600\r8\ry\r");
-            app.Enter();                     // the damage editor
+            app.Enter();                     // leaves the damage editor
+            app.Enter();                     // check in
             app.Type("h");
             Assert.IsInstanceOf<CheckInConfirm>(app.Screen);
             Assert.AreEqual("VEX", Agreement("300000002").CheckIn.Cet);
@@ -94,6 +97,7 @@ namespace Tests
             app.Type("8\r");
             Assert.AreEqual("8", fuel.Text);
             app.Type("n\r\r");
+            app.Enter();                     // leaves the damage editor
             app.Enter();
             app.Type("h");
 
@@ -110,6 +114,7 @@ namespace Tests
             app.Type("a\r300000003\r");
             app.Enter();
             app.Type("30600\r8\rn\r\r");
+            app.Enter();
             app.Enter();
             app.Type("fa500\ry\r");
             StringAssert.Contains("HQ", app.Text);
@@ -132,6 +137,7 @@ namespace Tests
 
             app.Enter();
             app.Type("12400\r6\rn\r\r");
+            app.Enter();
             app.Enter();
             StringAssert.DoesNotContain("Print", app.Text, "the desktop's NullPrinter prints nothing");
         }

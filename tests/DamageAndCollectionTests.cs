@@ -102,10 +102,13 @@ namespace Tests
             app.Enter();
             app.Type("21500\r8\rn\r\r");
             app.Enter();                     // the vehicle's damage first
+            app.Enter();
             Assert.IsInstanceOf<CounterProductsControl>(app.Screen, "unknown statuses must be set");
             StringAssert.Contains("GPS", app.Text);
             app.Type("aab");                 // CST: OK then damaged; GPS: OK
-            app.Enter();                     // back: the check-in goes on
+            app.Enter();                     // back to the entry
+            Assert.IsInstanceOf<CheckInNormal>(app.Screen);
+            app.Enter();
             Assert.IsInstanceOf<ChargeSummary>(app.Screen);
             app.Type("h");
 

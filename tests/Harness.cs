@@ -126,9 +126,11 @@ namespace Tests
         /// <summary>One key: KeyDown through the form, then its character (if any) to the focused control.</summary>
         public void Key(Keys key, char? character = null)
         {
+            // The character goes to the control that had the focus when the key went down, even
+            // when the key moved the focus on (as Windows addresses WM_CHAR).
+            Control target = Focused;
             Invoke(Form, "OnKeyDown", new KeyEventArgs(key));
             Pump(2);
-            Control target = Focused;
             if (character.HasValue && target != null && !target.IsDisposed)
             {
                 KeyPressEventArgs press = new KeyPressEventArgs(character.Value);
