@@ -71,6 +71,12 @@ namespace Tests
             Pump();
         }
 
+        /// <summary>MerlinControl's shutdown disposes it, which takes it off the form.</summary>
+        public bool ShutDown
+        {
+            get { return Form.IsDisposed || Form.Controls.Count == 0; }
+        }
+
         public MerlinControl Merlin
         {
             get { return (MerlinControl)Form.Controls[0]; }
