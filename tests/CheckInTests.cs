@@ -36,9 +36,11 @@ namespace Tests
             Assert.IsInstanceOf<CheckInNormal>(app.Screen);
             app.Enter();                     // check in
             Assert.IsInstanceOf<ChargeSummary>(app.Screen);
+            app.WaitFor("AMOUNT DUE");
             StringAssert.Contains("AMOUNT DUE | GBP116.00", Reverse(app.Text));
 
             app.Type("fa50\ry\r");           // deductions, cash payment, 50, confirmed
+            app.WaitFor("AMOUNT DUE");
             StringAssert.Contains("AMOUNT DUE | GBP66.00", Reverse(app.Text));
 
             app.Type("h");

@@ -50,6 +50,7 @@ namespace Tests
             app.Type("d\r300000011\r");
             app.Enter();
             app.Type("b");
+            app.WaitFor("AMOUNT DUE");
             StringAssert.Contains("AMOUNT DUE", app.Text);
             app.Type("h");
             Assert.IsInstanceOf<ViewConfirmClosed>(app.Screen);

@@ -38,6 +38,12 @@ namespace Tests
         /// a registered desktop carries the seed's device id, as after a first start.
         /// </summary>
         public Desktop(bool registered = true, bool serverUp = true)
+            : this(() => new PCMerlin.MainForm(true, false), registered, serverUp)
+        {
+        }
+
+        /// <summary>Starts the server, then the program that <paramref name="program"/> creates.</summary>
+        protected Desktop(Func<Form> program, bool registered, bool serverUp)
         {
             Server.Log = TextWriter.Null;
             Server.Start(0, null);
@@ -52,7 +58,7 @@ namespace Tests
             Settings.CurrentUser = new User();
             DataCache.ResetDocumentData();
 
-            Form = new PCMerlin.MainForm(true, false);
+            Form = program();
             Form.Show();
             Pump();
             if (registered)
@@ -195,6 +201,12 @@ namespace Tests
             }
         }
 
+        /// <summary>Waits (up to a second) for a text that may be blinking, shown every other 750 ms tick.</summary>
+        public void WaitFor(string text)
+        {
+            for (int i = 0; i < 100 && !Text.Contains(text); i++) Pump(1);
+        }
+
         private static void Collect(Control control, List<string> texts)
         {
             foreach (Control child in control.Controls)
@@ -205,17 +217,117 @@ namespace Tests
             }
         }
 
+        /// <summary>A tap on a control of the current screen, found by its name.</summary>
+        public void Tap(string name)
+        {
+            Invoke(Screen.Controls.Find(name, true)[0], "OnClick", EventArgs.Empty);
+            Pump();
+        }
+
         private static void Invoke(Control target, string method, EventArgs args)
         {
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { args.GetType() }, null).Invoke(target, new object[] { args });
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             if (!Form.IsDisposed) Form.Dispose();
             Pump();
             Server.Dispose();
             Settings.CurrentUser = new User();
+        }
+    }
+
+    /// <summary>
+    /// The handheld program as its user runs it: WM5Pearl's MainForm (MerlinControl with the device
+    /// initialiser) with the handheld's Config.Xml beside the program, so the phone stand-in
+    /// (libcoredll.so) gives the device id and PearlPrinter.dll is the printer; the scanner stand-in
+    /// reads the scans given to <see cref="Scan"/> as standard input. What a new process would
+    /// start from is set up first, and the desktop's configuration is put back at the end.
+    /// </summary>
+    public class Handheld : Desktop
+    {
+        private static readonly string ConfigFile = Path.Combine(TestContext.CurrentContext.TestDirectory, "Config.Xml");
+        private static readonly string DesktopConfig = File.ReadAllText(ConfigFile);
+        public static readonly string PrintedDocuments = Path.Combine(TestContext.CurrentContext.TestDirectory, "PrintedDocuments.txt");
+        private static ScannerInput scanner;
+
+        public Handheld() : base(StartHandheld, false, true)
+        {
+        }
+
+        private static Form StartHandheld()
+        {
+            File.Copy(Path.Combine(TestContext.CurrentContext.TestDirectory, "handheld", "Config.Xml"), ConfigFile, true);
+            Settings.DisableUserSettings();
+            Settings.HasScanner = true;
+            Settings.CanLoginWithoutScan = false;
+            LoadPrinter();
+            scanner = new ScannerInput();
+            Console.SetIn(scanner);
+            return new WM5Pearl.Forms.MainForm();
+        }
+
+        /// <summary>As PrinterManager's static constructor in a new process: the configured printer, unpaired.</summary>
+        private static void LoadPrinter()
+        {
+            const BindingFlags field = BindingFlags.NonPublic | BindingFlags.Static;
+            typeof(WM5PearlClassLibrary.Printing.PrinterManager).GetField("printer", field).SetValue(null, null);
+            typeof(WM5PearlClassLibrary.Printing.PrinterManager).GetField("printerAddress", field).SetValue(null, null);
+            typeof(WM5PearlClassLibrary.Printing.PrinterManager).GetField("paired", field).SetValue(null, false);
+            typeof(WM5PearlClassLibrary.Printing.PrinterManager).GetMethod("Initialise", field).Invoke(null, null);
+        }
+
+        /// <summary>One barcode read by the scanner, delivered before this returns.</summary>
+        public void Scan(string barcode)
+        {
+            scanner.Lines.Add(barcode);
+            for (int i = 0; i < 200 && scanner.Lines.Count > 0; i++) Pump(1);
+            Thread.Sleep(100);
+            Pump();
+        }
+
+        /// <summary>Answers the next message box (the phone's questions) as the user would.</summary>
+        public void Answer(DialogResult answer)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open != Form)
+                    {
+                        timer.Dispose();
+                        open.DialogResult = answer;
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            // The login reads the phone's state on a thread, switching the radio on for a moment
+            // when it is off (PhoneInfo.Get); that read ends before the next start reads it again.
+            Thread.Sleep(1000);
+            scanner.Lines.CompleteAdding();
+            File.WriteAllText(ConfigFile, DesktopConfig);
+            Settings.DisableUserSettings();
+            LoadPrinter();
+        }
+
+        /// <summary>Standard input whose lines are the scans; it ends when the handheld stops.</summary>
+        private class ScannerInput : TextReader
+        {
+            public readonly System.Collections.Concurrent.BlockingCollection<string> Lines = new System.Collections.Concurrent.BlockingCollection<string>();
+
+            public override string ReadLine()
+            {
+                string line;
+                return Lines.TryTake(out line, Timeout.Infinite) ? line : null;
+            }
         }
     }
 
@@ -229,10 +341,15 @@ namespace Tests
 
         protected virtual bool ServerUp { get { return true; } }
 
+        protected virtual Desktop Start()
+        {
+            return new Desktop(Registered, ServerUp);
+        }
+
         [SetUp]
         public void StartDesktop()
         {
-            app = new Desktop(Registered, ServerUp);
+            app = Start();
         }
 
         [TearDown]

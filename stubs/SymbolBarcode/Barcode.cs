@@ -7,6 +7,7 @@
 using System;
 using System.ComponentModel;
 using System.Threading;
+using System.Windows.Forms;
 
 namespace Symbol
 {
@@ -43,13 +44,15 @@ namespace Barcode
 
         public event ScannerReadEventHandler OnRead;
 
-        private readonly SynchronizationContext context;
+        private readonly Control window;
         private Thread reader;
         private volatile bool enabled;
 
         public Barcode()
         {
-            context = SynchronizationContext.Current ?? new SynchronizationContext();
+            // A window of the creating thread, as the real component's message window.
+            window = new Control();
+            window.CreateControl();
         }
 
         /// <summary>
@@ -78,7 +81,7 @@ namespace Barcode
                 string text = line.Trim();
                 if (enabled && text.Length > 0)
                 {
-                    context.Post(Deliver, new Symbol.Barcode.ReaderData(Symbol.Results.SUCCESS, text));
+                    window.BeginInvoke(new Action<object>(Deliver), new Symbol.Barcode.ReaderData(Symbol.Results.SUCCESS, text));
                 }
             }
         }
