@@ -110,14 +110,18 @@ namespace Tests
         }
 
         [Test]
-        public void CashBeyondTheBalanceIsRefundedOnAnHQSlip()
+        public void TheTypedFuelPreferenceIsSentAndCashBeyondTheBalanceIsRefundedOnAnHQSlip()
         {
             app.LogOnToMainMenu();
             app.Type("a\r300000003\r");
             app.Enter();
-            app.Type("30600\r8\rn\r\r");
+            app.Type("30600\r8\rn\r");
+            Assert.AreEqual("N", app.Screen.Controls.Find("txtFuelPref", true).Single().Text, "the proposed fuel preference");
+            app.Type("g\r");                 // typed over it
             app.Enter();
             app.Enter();
+            app.WaitFor("AMOUNT DUE");
+            StringAssert.Contains("AMOUNT DUE | GBP16.00", Reverse(app.Text));
             app.Type("fa500\ry\r");
             StringAssert.Contains("HQ", app.Text);
             app.Type("k");
@@ -125,6 +129,7 @@ namespace Tests
             Assert.AreEqual("HQ", DataCache.RefundType);
             app.Type("h");
             Assert.AreEqual("HQ", Agreement("300000003").CheckIn.Rft);
+            Assert.AreEqual("G", Agreement("300000003").CheckIn.Fcpu);
         }
 
         [Test]

@@ -1308,6 +1308,7 @@ namespace WM5Pearl.PearlUserControls.Common
 			{
 				//Next focus to damage confirm/check in
 				if (InvalidInput(txtBox, keyChar, "G", "P", "N")) return true;
+				if (!Settings.KeyMappings.IsBackspaceChar(keyChar)) fuelPreferenceU = txtFuelPref.Text.ToUpper();
 
 				txtbox = null;
 				isCheckInReady = true;
