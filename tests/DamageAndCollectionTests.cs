@@ -58,10 +58,11 @@ namespace Tests
             app.Type("ny");
             app.Enter();                     // leave the editor
             Assert.IsInstanceOf<VehicleDetailDamage>(app.Screen);
-            app.Type("e");                   // end maintenance
+            app.Type("a4711\rc8822\re");     // IRF and reference numbers, end maintenance
 
             Assert.IsInstanceOf<IdVehicleDamage>(app.Screen);
             CollectionAssert.AreEquivalent(new[] { "FRBPS020", "BNNTC010", "RRBPM1" }, StoredDamage("1000001").Split(','));
+            StringAssert.Contains("IRF 4711 REF 8822", app.Server.StateXml());
         }
 
         [Test]

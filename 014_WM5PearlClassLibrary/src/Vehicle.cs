@@ -465,7 +465,7 @@ namespace WM5PearlClassLibrary
         /// Sends all the changes to the damage data to the server.
         /// </summary>
         public void SendDamageMaintenance(string countryCode, string userId, string deviceId, string location,
-                                          string brand)
+                                          string brand, string irfNumber, string referenceNumber)
         {
             // Fetch the updates since the last send.
             string[] updates = damageList.GetUpdates();
@@ -476,7 +476,7 @@ namespace WM5PearlClassLibrary
                 try
                 {
                     ServiceFacadeSingleton.ServiceFacade.UpdateDamage(new UserId(countryCode, userId), deviceId,
-                                                                      location, registrationNum, mva, updates, brand);
+                                                                      location, registrationNum, mva, updates, brand, irfNumber, referenceNumber);
 
                     // Updates are reset only after the server call returns, so after a failure the
                     // same updates are sent again next time.

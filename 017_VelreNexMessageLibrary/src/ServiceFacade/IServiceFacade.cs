@@ -63,7 +63,7 @@ namespace VelreNexMessageLibrary.ServiceFacade
         /// numbers and flags must be formatted as the implementation expects.
         /// </summary>
         string ViewClosedIRFUpdate(UserId userId, string mva, string cemd, string irfSigned, string irfNumber, string confirmCash, string cashPaymentAmount, string vehicleExchangeCount);
-        void UpdateDamage(UserId userId, string deviceId, string location, string registrationNum, string mva, string[] damages, string brand);
+        void UpdateDamage(UserId userId, string deviceId, string location, string registrationNum, string mva, string[] damages, string brand, string irfNumber, string referenceNumber);
         VehicleIdDamageResponse GetDetailDamage(string registration, string mva, UserId userId, string deviceId, string location, string brand);
         ChangeStationResponse ChangeStation(string deviceId, string location, string brand);
     }

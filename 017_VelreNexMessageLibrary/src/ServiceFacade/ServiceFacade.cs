@@ -560,7 +560,7 @@ namespace VelreNexMessageLibrary.ServiceFacade
 
 
         public void UpdateDamage(UserId userId, string deviceId, string location, string registrationNum, string mva, string[] damages,
-                                        string brand)
+                                        string brand, string irfNumber, string referenceNumber)
         {
             var message = new UpdateDamageRequest
             {
@@ -570,6 +570,8 @@ namespace VelreNexMessageLibrary.ServiceFacade
                 RentalLocationBrand = brand,
                 RegistrationNumber = registrationNum,
                 MVANumber = mva,
+                IRFNumber = irfNumber,
+                ReferenceNumber = referenceNumber,
                 DamagesList = damages
             };
 

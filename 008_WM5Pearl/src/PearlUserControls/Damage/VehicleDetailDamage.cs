@@ -755,7 +755,7 @@ namespace WM5Pearl.PearlUserControls.Damage
 			WM5PearlClassLibrary.Device device = WM5PearlClassLibrary.Settings.Config.CurrentDevice;
 			// The damage is sent before the row is hidden. If sending throws, HandleKeys shows the
 			// error and the row, flag and screen stay as they were, so E can be pressed again.
-			WM5PearlClassLibrary.DataCache.DamageVehicle.SendDamageMaintenance(device.Country.CountryId, WM5PearlClassLibrary.Settings.CurrentUser.UserId, WM5PearlClassLibrary.DeviceID.DeviceIDSingleton.ID, WM5PearlClassLibrary.Settings.CurrentLocation.RentalLocationMnemonic, device.Brand);
+			WM5PearlClassLibrary.DataCache.DamageVehicle.SendDamageMaintenance(device.Country.CountryId, WM5PearlClassLibrary.Settings.CurrentUser.UserId, WM5PearlClassLibrary.DeviceID.DeviceIDSingleton.ID, WM5PearlClassLibrary.Settings.CurrentLocation.RentalLocationMnemonic, device.Brand, txtIRFNo.Text, txtRefNo1.Text);
 			this.panEndDamage.Visible = false;
 			this.endMainUnderline.Visible = false;
 			isEndVisible = false;
