@@ -303,6 +303,7 @@ namespace MerlinServer
         Reply Receipt(Msg m)
         {
             string typ = (m["typ"] ?? "").Trim().ToUpperInvariant(), rft = (m["rft"] ?? "").Trim().ToUpperInvariant();
+            string lng = string.IsNullOrEmpty(m["lng"]) ? null : m["lng"].Trim().ToUpperInvariant();
             var s = m.S;
             string ps;
             if (typ == "DVD")
@@ -324,7 +325,7 @@ namespace MerlinServer
                         break;
                     case "CCI":
                         if (c == null) throw new ReplyError("DOCUMENT " + a.Doc + " HAS NOT BEEN CHECKED IN");
-                        ps = Receipts.CheckIn(D, a, v, c, Charges.Compute(D, a, v, c), !a.IsOpen);
+                        ps = Receipts.CheckIn(D, a, v, c, Charges.Compute(D, a, v, c), !a.IsOpen, lng);
                         break;
                     case "UCR":
                         if (c == null) throw new ReplyError("DOCUMENT " + a.Doc + " HAS NOT BEEN CHECKED IN");

@@ -38,7 +38,7 @@ namespace MerlinServer
             yield return "OUT " + Text.Date(a.Out) + " " + a.OutLoc + " KM " + a.OutKm + " FUEL " + Text.Num(a.OutFuel) + "/8";
         }
 
-        public static string CheckIn(MerlinData d, Agreement a, Vehicle v, CheckIn c, ChargeResult r, bool final)
+        public static string CheckIn(MerlinData d, Agreement a, Vehicle v, CheckIn c, ChargeResult r, bool final, string lng = null)
         {
             string cur = d.Setting("currency", "GBP");
             var lines = Header(d, a, v, final ? "CHECK-IN RECEIPT" : "CHECK-IN (NOT YET FINAL)").ToList();
@@ -61,7 +61,7 @@ namespace MerlinServer
                 lines.Add("EVENT " + c.Cemd + (c.Wup == "Y" ? " CONTRACT UPDATED" : " " + c.Wupd));
                 if (!string.IsNullOrEmpty(c.Rft)) lines.Add("REFUND BY " + (c.Rft == "CH" ? "CASH" : c.Rft));
             }
-            lines.Add("AGENT " + (c.Agent ?? "") + "  LANGUAGE " + (c.Lng ?? "EN"));
+            lines.Add("AGENT " + (c.Agent ?? "") + "  LANGUAGE " + (lng ?? c.Lng ?? "EN"));
             return Join(lines);
         }
 
