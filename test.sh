@@ -18,7 +18,7 @@ dotnet build Merlin.slnx -nologo -v q || exit 1
 runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/nunit.consolerunner/3.16.3/tools/nunit3-console.exe"
 cd tests/bin/Debug || exit 1
 export MONO_IOMAP=all
-xvfb-run -a mono "$runner" Tests.dll --noresult --labels=Off > test-output.txt 2>&1
+xvfb-run -a mono "$runner" Tests.dll TestUtilities.dll --noresult --labels=Off > test-output.txt 2>&1
 status=$?
 grep -E "^\s*(Test Count|Overall result)|^[0-9]+\) " test-output.txt
 summary=$(grep -m1 "Test Count:" test-output.txt)

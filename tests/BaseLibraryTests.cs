@@ -7,6 +7,8 @@ using System.Text;
 using System.Threading;
 using BrivoBex;
 using DotNetHttp;
+using DravaBex.Meters;
+using DravaBex.UI;
 using NUnit.Framework;
 using TestUtilities.Serialization;
 using WM5PearlClassLibrary;
@@ -202,6 +204,29 @@ namespace Tests
             {
                 File.Delete(file);
             }
+        }
+
+        [Test]
+        public void NestedProgressIsShownCombinedOnTheStackedMetersDisplay()
+        {
+            System.Windows.Forms.ProgressBar bar = new System.Windows.Forms.ProgressBar();
+            System.Windows.Forms.Label activity = new System.Windows.Forms.Label(), percentage = new System.Windows.Forms.Label();
+            StackedMeter meter = new StackedMeter();
+            meter.AddDisplay(new ProgressBarAndLabels(bar, activity, percentage));
+            using (ProgressRunner update = new ProgressRunner(meter, "Updating", 4))
+            {
+                update.Step();
+                update.Step();
+                using (ProgressRunner download = new ProgressRunner(meter, "Downloading", 5))
+                {
+                    download.Step();
+                    download.Step();
+                    Assert.AreEqual("60%", percentage.Text, "half the update and two fifths of its next step");
+                    Assert.AreEqual(600, bar.Value);
+                    Assert.AreEqual("Updating", activity.Text);
+                }
+            }
+            Assert.IsFalse(bar.Visible, "the display is hidden when the outer progress stops");
         }
     }
 }
