@@ -17,7 +17,7 @@ namespace Tests
 {
     /// <summary>
     /// Messaging through the DotNetHttp plug-in, message timing and the serialiser: the base
-    /// libraries the programs send every message through.
+    /// libraries the programs send every message through; and the 018 progress meters.
     /// </summary>
     [TestFixture]
     public class BaseLibraryTests
