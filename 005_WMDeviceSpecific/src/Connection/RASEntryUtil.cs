@@ -249,7 +249,7 @@ namespace WMDeviceSpecific.Connection
                 }
 
                  RasEnumEntries(IntPtr.Zero, IntPtr.Zero, rasEntryName, ref dwSize, ref dwEntries);
-                for (int j = 0; j < dwEntries - 1; j++)
+                for (int j = 0; j < dwEntries; j++)
                 {
                     // Skips unnamed entries and any whose phonebook contains "Default"; IndexOf
                     // here is case-sensitive.
@@ -291,7 +291,7 @@ namespace WMDeviceSpecific.Connection
 			// Reads the current properties into rasentry and buf so that fields not overwritten
 			// below keep their existing values. The return code is not checked.
 			RasGetEntryProperties(null,
-				null,
+				rasEntryName.szEntryName,
 				ref rasentry,
 				ref dwDialoutSize,
 				buf,
