@@ -65,9 +65,9 @@ namespace WMDeviceSpecific.Device
             StringBuilder foo = new StringBuilder();
             foo.Append(String.Format("{0:X8}-{1:X4}-{2:X4}-{3:X4}-",
                 BitConverter.ToInt32(outBuff, preset + 00),
-                BitConverter.ToInt32(outBuff, preset + 04),
-                BitConverter.ToInt32(outBuff, preset + 06),
-                BitConverter.ToInt32(outBuff, preset + 08)));
+                BitConverter.ToInt16(outBuff, preset + 04),
+                BitConverter.ToInt16(outBuff, preset + 06),
+                BitConverter.ToInt16(outBuff, preset + 08)));
             // Each byte adds two hex digits, so an idSize of 16 adds 32 characters. idOffset plus
             // idSize must stay within 256, or indexing throws.
             for (int i = idOffset; i < idOffset + idSize; i++)
