@@ -40,9 +40,9 @@ namespace WM5Pearl.Classes
         /// </summary>
         public void ClearAll(ref Control.ControlCollection controls)
         {
-            foreach(Control control in controls)
+            for (int i = controls.Count - 1; i >= 0; i--)
             {
-                controls.Remove(control);
+                controls.Remove(controls[i]);
             }
             controlList.Clear();
         }
