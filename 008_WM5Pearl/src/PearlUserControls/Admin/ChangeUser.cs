@@ -159,7 +159,9 @@ namespace WM5Pearl.PearlUserControls.Admin
                     Role  newrole = r[i];
                     if (newrole.Code != null)
                     {
-                        user_menu = newrole.Code.Substring(2, 1);
+                        string role_menu = newrole.Code.Substring(2, 1);
+                        if (user_menu == "" || string.CompareOrdinal(role_menu, user_menu) > 0)
+                            user_menu = role_menu;
                         if (newrole.Code == changeRoleCode)
                         {
                             changeRoleName = newrole.Name;
