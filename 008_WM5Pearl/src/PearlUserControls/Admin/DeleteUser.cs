@@ -315,10 +315,14 @@ namespace WM5Pearl.PearlUserControls.Admin
                 return;
 
             //Look up if not yet so.
-            if (! isLookedUp)
+            if (! isLookedUp || txt == txtUserId)
             {
                 if (txtUserId.Text.Trim() != "")
+                {
+                    isLookedUp = false;
+                    txtConfirmChange.Text="?";
                     LookupUser();
+                }
                 return;
             }
 
