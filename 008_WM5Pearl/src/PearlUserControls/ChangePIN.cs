@@ -337,7 +337,7 @@ namespace WM5Pearl.PearlUserControls
 
 				// Leaving the new PIN box drops authentication, so the old PIN must be checked
 				// again before a new one is accepted.
-				if(txt.Name == "txtNewPIN")
+				if(txt.Name == "txtNewPIN" && txt.Text.Trim() == "")
 				{
 					panDetail.Visible = false;
 					IsAuthenticated = false;
@@ -378,11 +378,6 @@ namespace WM5Pearl.PearlUserControls
 				else
 				{
 					SendChangePINRequest();
-					
-					NavigationParameters navParams = new NavigationParameters();
-					
-					NavigateTo(navParams);
-					Dispose();
 				}
 			}
 			else if (NextTextBox != null)

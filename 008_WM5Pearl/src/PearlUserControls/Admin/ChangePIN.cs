@@ -64,7 +64,7 @@ namespace WM5Pearl.PearlUserControls.Admin
                     return;
             }
 
-            // Backspace in an empty box moves back one box. Any Backspace in the new PIN box hides
+            // Backspace in an empty box moves back one box. Leaving the new PIN box this way hides
             // the new PIN boxes and clears authentication, so the old PIN must be checked again.
             if (Settings.KeyMappings.IsBackspaceChar(e.KeyChar))
             {
@@ -73,7 +73,7 @@ namespace WM5Pearl.PearlUserControls.Admin
                     txtPrevious.Focus();
                 }
 
-                if (txt.Name == "txtNewPIN")
+                if (txt.Name == "txtNewPIN" && txt.Text.Trim() == "")
                 {
                     panDetail.Visible = false;
                     IsAuthenticated = false;
