@@ -226,8 +226,8 @@ namespace WM5Pearl.PearlUserControls.Charges
                 ChargeItem cash;
                 ChargeItem.ChargeItemType type = ChargeItem.ChargeItemType.PrepaymentCash;
                 // The server returns the balance that is then written to the AmountDue item. If
-                // there is no AmountDue item, GetChargeItem gives null and setting its amount
-                // throws.
+                // there is no AmountDue item, GetChargeItem gives null and the balance is not
+                // written.
                 double currentBalance = RentalAgreement.SendCashPayment(cashPaymentAmount,
                     Settings.Config.CurrentDevice.Country.CountryId,
                     Settings.CurrentUser.UserId);
@@ -239,7 +239,8 @@ namespace WM5Pearl.PearlUserControls.Charges
                 else
                     cash.ChargeAggregateAmount += cashPaymentAmount;
                 ChargeItem balance = presenter.GetChargeItem(ChargeItem.ChargeItemType.AmountDue);
-                balance.ChargeAggregateAmount = currentBalance;
+                if (balance != null)
+                    balance.ChargeAggregateAmount = currentBalance;
                 NavigateTo(new NavigationParameters(this));
             }
             else
