@@ -100,8 +100,8 @@ namespace WM5Pearl.PearlUserControls.Charges
             // Cash Payment when the user can take cash.
             List<LineBase> summaryList = RemoveAllZeroValueAndNullLines(presenter, chargeControls, false);
 
-            // Every control left after filtering is cast to LineLetterBase when sorting, so a
-            // non-letter value line reaching this point would throw an InvalidCastException.
+            // Letter lines are sorted by option letter; value lines without a letter, such as
+            // Insurance, are placed after them.
             SortChargeControlList(summaryList);
 
             return summaryList;
@@ -590,8 +590,16 @@ namespace WM5Pearl.PearlUserControls.Charges
         {
             chargeControls.Sort(new Comparison<LineBase>(delegate(LineBase letter1, LineBase letter2)
             {
+                // Lines without a letter go last.
+                LineLetterBase l1 = letter1 as LineLetterBase;
+                LineLetterBase l2 = letter2 as LineLetterBase;
+                if (l1 == null || l2 == null)
+                {
+                    return (l1 == null ? 1 : 0) - (l2 == null ? 1 : 0);
+                }
+
                 // The arguments are swapped, which sorts by option letter in descending order.
-                return ((LineLetterBase)letter2).OptionLetter.CompareTo(((LineLetterBase)letter1).OptionLetter);
+                return l2.OptionLetter.CompareTo(l1.OptionLetter);
             }));
         }
 
