@@ -49,7 +49,7 @@ namespace WM5Pearl.PearlUserControls
          set
          {
             isBlinking = value;
-            
+            if (!value) this.panMain.Visible = true;
          }
       }
 
@@ -253,8 +253,8 @@ namespace WM5Pearl.PearlUserControls
       }
 
       /// <summary>
-      /// Toggles the whole panel, so each call flips between shown and hidden. After an odd number
-      /// of ticks the row stays hidden until blinking resumes or another toggle occurs.
+      /// Toggles the whole panel, so each call flips between shown and hidden. Switching blinking
+      /// off shows the row again.
       /// </summary>
       public void Blink()
       {

@@ -93,8 +93,8 @@ namespace WM5Pearl.PearlUserControls.Charges.ChargeLines {
             this.Controls.Add(this.panMain);
             this.Name = "LineBase";
             this.Size = new Size(240, 27);
-            FinaliseLayout(doLayout);
             SetupDisplay();
+            FinaliseLayout(doLayout);
         }
 
         #endregion
@@ -113,7 +113,12 @@ namespace WM5Pearl.PearlUserControls.Charges.ChargeLines {
 
         public bool IsBlinking {
             get { return isBlinking; }
-            set { isBlinking = value; }
+            set {
+                isBlinking = value;
+                if (!value && panMain != null) {
+                    panMain.Visible = true;
+                }
+            }
         }
 
         #endregion
@@ -169,8 +174,8 @@ namespace WM5Pearl.PearlUserControls.Charges.ChargeLines {
 
         public void Tick() {
             if (IsBlinking) {
-                // Each tick flips visibility, so one blink cycle takes two ticks. If blinking is
-                // switched off on an odd tick, the line stays hidden.
+                // Each tick flips visibility, so one blink cycle takes two ticks. Switching blinking
+                // off makes the line visible again.
                 panMain.Visible = (!panMain.Visible);
             }
         }
