@@ -164,10 +164,10 @@ namespace WM5Pearl.PearlUserControls.Charges
             {
                 ChargeItem item;
                 double TotalNonTax = 0;
-                // An exchange shows only refuelling, and its total is the refuelling sum. Unlike
-                // the tax page, ContractEventType is not null-checked, so a null value throws
-                // here.
-                if (presenter.Rental.CheckInData.ContractEventType.ToUpper() == TYPE_EXCHANGE.ToUpper() ||
+                // An exchange shows only refuelling, and its total is the refuelling sum. A null
+                // ContractEventType is not treated as an exchange.
+                if ((presenter.Rental.CheckInData.ContractEventType != null &&
+                    presenter.Rental.CheckInData.ContractEventType.ToUpper() == TYPE_EXCHANGE.ToUpper()) ||
                     DataCache.IsVehicleExchange)
                 {
                     TotalNonTax = SetRefuellling();
