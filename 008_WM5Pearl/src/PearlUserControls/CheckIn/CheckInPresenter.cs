@@ -553,7 +553,11 @@ namespace WM5Pearl.PearlUserControls.CheckIn {
                         }
                     } break;
                 case 'B': { // Check-in
-                        if (isCheckInReady || this.IsDamageViewed) {
+                        if (isCheckInReady || (this.IsDamageViewed
+                                && !String.IsNullOrEmpty(View.MilesOnCheckIn)
+                                && DateValidation.DataEntryValidation.MilesValid(View.MilesOnCheckIn)
+                                && !String.IsNullOrEmpty(View.FuelOnCheckIn)
+                                && DateValidation.DataEntryValidation.FuelUsedValid(View.FuelOnCheckIn))) {
                             // Order matters: flagged existing damage forces one visit to the
                             // damage screen, then unknown counter product statuses must be
                             // resolved, and only then is damage confirmation checked.
