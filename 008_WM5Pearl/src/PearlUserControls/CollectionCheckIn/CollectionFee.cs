@@ -59,8 +59,8 @@ namespace WM5Pearl.PearlUserControls.CollectionCheckIn
             double fee = CommonFunctions.GetDoubleValue(rentalDoc.CollectionFee);
             if ( !CommonFunctions.IsZero( fee ) )
             {
-                // The "N" format adds group separators, e.g. 1234.5 is shown as "1,234.50".
-                txtFeeAmount.Text = string.Format( "{0:N}", fee );
+                // The "F" format adds no group separators, e.g. 1234.5 is shown as "1234.50".
+                txtFeeAmount.Text = string.Format( "{0:F}", fee );
             }
 
             // A stored type that is not in the list is not shown.
@@ -108,8 +108,8 @@ namespace WM5Pearl.PearlUserControls.CollectionCheckIn
                 if (Settings.KeyMappings.IsEnterChar(e.KeyChar))
                 {
                     string type = this.txtCollectionType.Text;
-                    // Group commas are turned into points and a blank fee becomes "0.00", e.g.
-                    // "1,234.50" becomes "1.234.50".
+                    // Decimal commas are turned into points and a blank fee becomes "0.00", e.g.
+                    // "1234,50" becomes "1234.50".
                     string fee = string.IsNullOrEmpty(this.txtFeeAmount.Text) ? "0.00" : this.txtFeeAmount.Text.Replace(",", ".");
                     if (!CommonFunctions.IsEmptyString(type))
                     {
