@@ -399,12 +399,6 @@ namespace WM5Pearl.PearlUserControls.Common
                 {
                     nonTaxAmount -= item.ChargeNonTaxableAmount;
                 }
-                else
-                {
-                    // Without a damage charge item the premier time amount is discarded and the
-                    // result is 0.
-                    nonTaxAmount = 0.0;
-                }
             }
             return nonTaxAmount;
         }
