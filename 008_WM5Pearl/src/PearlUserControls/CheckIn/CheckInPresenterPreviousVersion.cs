@@ -798,9 +798,9 @@ namespace WM5Pearl.PearlUserControls.CheckIn
 			if ( distance >= 0 && distance < maxDistance )
 			{
 				// The estimate is fuel at check-out minus fuel burned, in eighths: distance over
-				// the full-tank range scaled to 8. The "* 2D / 2D" leaves the value unchanged.
-				// Example: coFuel 6, maxDistance 300, distance 75 gives 6 - 2 = 4.
-				indicativeFuel = ( fuel - ( dist * FULL_TANK / maxDist ) ) * 2D / 2D;
+				// the check-out fuel's range scaled to that fuel. The "* 2D / 2D" leaves the value
+				// unchanged. Example: coFuel 6, maxDistance 300, distance 75 gives 6 - 1.5 = 4.5.
+				indicativeFuel = ( fuel - ( dist * fuel / maxDist ) ) * 2D / 2D;
 
 				// Rounds down to the nearest half eighth: 3.7 becomes 3.5, 3.4 becomes 3. The
 				// value is never rounded up.

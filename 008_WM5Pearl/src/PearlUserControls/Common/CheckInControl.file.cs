@@ -1618,7 +1618,7 @@ namespace WM5Pearl.PearlUserControls.Common
 			if (distance >= 0 && distance < this.maxDistance)
 			{
 				//Fraction of 8 that should be used
-				indicativeFuel = (coFuelFrac - (cFuel * FULL_TANK / maxDistance)) * 2 / 2;
+				indicativeFuel = (coFuelFrac - (cFuel * coFuelFrac / maxDistance)) * 2 / 2;
 				
 				// The result is snapped to a half eighth: 3.33 becomes 3, and 3.7 becomes 3.5. The
 				// value is never rounded up to the next whole eighth.
