@@ -147,7 +147,7 @@ namespace WM5Pearl.PearlUserControls.Damage.DamageEditPanel
                     {
                         if (char.IsLetter(e.KeyChar))
                         {
-                            this.SetSizeFocus(e.KeyChar);
+                            this.SetSizeFocus(keyChar);
                         }
                         else if (char.IsNumber(e.KeyChar))
                         {
