@@ -325,6 +325,7 @@ namespace WM5Pearl.PearlUserControls
             {
                 if (Successor != null)
                 {
+                    Successor.Predecessor = Predecessor;
                     Successor.EditDamage(cmd, damage);
                 }
             }
@@ -434,6 +435,7 @@ namespace WM5Pearl.PearlUserControls
             {
                 if (Successor != null)
                 {
+                    Successor.Predecessor = Predecessor;
                     Successor.EditDamage(cmd, damage);
                 }
             }
