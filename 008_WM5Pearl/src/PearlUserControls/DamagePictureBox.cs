@@ -78,6 +78,7 @@ namespace WM5Pearl.PearlUserControls {
             Pen outlinew = null;
             Brush whiteBrush = null;
             Font b = null;
+            SolidBrush blackBrush = null;
 
             // The base paint runs first so the diagram image lies under the boxes drawn below.
             base.OnPaint(e);
@@ -91,7 +92,7 @@ namespace WM5Pearl.PearlUserControls {
                     outline = new Pen(Color.Black, 1.0F);
                     outlinew = new Pen(Color.White, 2.0F);
                     whiteBrush = new SolidBrush(Color.White);
-                    SolidBrush blackBrush = new SolidBrush(Color.Black);
+                    blackBrush = new SolidBrush(Color.Black);
                     b = new Font(FontFamily.GenericSansSerif, 19, FontStyle.Bold);
                     Size iconSize = new Size(26, 26);
                     // Each box is 26x26 with its top-left corner 6 px up and left of the point, so
@@ -122,6 +123,9 @@ namespace WM5Pearl.PearlUserControls {
                 finally {
                     if (outline != null) outline.Dispose();
                     if (outlinew != null) outlinew.Dispose();
+                    if (b != null) b.Dispose();
+                    if (whiteBrush != null) whiteBrush.Dispose();
+                    if (blackBrush != null) blackBrush.Dispose();
                 }
             }
             else {
