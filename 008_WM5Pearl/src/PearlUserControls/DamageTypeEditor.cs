@@ -129,7 +129,7 @@ namespace WM5Pearl.PearlUserControls
                     {
                         if (Char.IsLetter(e.KeyChar))
                         {
-                            this.SetSizeFocus(e.KeyChar);
+                            this.SetSizeFocus(ch);
                         }
                         else if (Char.IsNumber(e.KeyChar))
                         {
