@@ -16,6 +16,7 @@ namespace WM5Pearl.PearlUserControls.Display
         private bool adjusted;
         private string resourceName;
         private ScalingCalculator scaling;
+        private Image scaledImage;
         private bool wholeScalingOnly;
 
         #endregion Fields
@@ -55,7 +56,11 @@ namespace WM5Pearl.PearlUserControls.Display
             {
                 // A new image must be refitted, so the next paint runs the adjustment again.
                 adjusted = false;
+                Image previous = scaledImage;
+                scaledImage = null;
                 base.Image = value;
+                if (previous != null && previous != value)
+                    previous.Dispose();
             }
         }
 
@@ -153,7 +158,9 @@ namespace WM5Pearl.PearlUserControls.Display
             {
                 // Assigning Image clears the flag, so it is set again to stop the scaled image
                 // being scaled a second time.
-                Image = scaling.MakeScaledImage(Image);
+                Image scaled = scaling.MakeScaledImage(Image);
+                Image = scaled;
+                scaledImage = scaled;
                 adjusted = true;
             }
         }
