@@ -146,7 +146,7 @@ namespace WM5Pearl.PearlUserControls
 
 
             // Letters are compared in upper case, so "a" and "A" choose the same option. If two
-            // options share a letter, each one found is handled in turn.
+            // options share a letter, only the first one found is handled.
             foreach (MenuOption menuOption in MenuOptionList)
             {
                 if (menuOption.Letter.ToUpper() == pressedKey)
@@ -159,9 +159,10 @@ namespace WM5Pearl.PearlUserControls
                     nextFormNavigationParameters.RelaceWithControl = nextScreen;
                     nextFormNavigationParameters.SelectedMenuOption = menuOption;
                     NavigateTo(nextFormNavigationParameters);
-                    // The loop keeps running after this dispose, so any later option with the same
-                    // letter is still checked.
+                    // The loop stops after this dispose, so any later option with the same
+                    // letter is not checked.
                     this.Dispose();
+                    return;
                 }
             }
         }
