@@ -16,6 +16,7 @@ namespace WM5Pearl.PearlUserControls.ReadyLine
         const string HDR_PAGE_NUM = "";
         internal bool isError = false;
         private BarcodeReadyLineVisitor barcodeVisitor = null;
+        private bool mvaScanned = false;
 
         internal string MVA
         {
@@ -171,6 +172,7 @@ namespace WM5Pearl.PearlUserControls.ReadyLine
         private void barcodeVisitor_MVAChanged( object sender, TextValueChangedEventArgs e )
         {
             this.txtMVA.Text = e.NewText;
+            this.mvaScanned = true;
         }
 
         #endregion 'IHandleKeys' Implementation
@@ -191,8 +193,10 @@ namespace WM5Pearl.PearlUserControls.ReadyLine
                     string barcodeText = readerData.Text.Trim();
 
                     // Interpret the barcode, and do some editing work according to the abstract action
+                    this.mvaScanned = false;
                     new BarcodeInterpreter( barcodeText ).Accept( GetBarcodeVisitor() );
-                    AddToInventory();
+                    if ( this.mvaScanned && !string.IsNullOrEmpty( this.MVA ) )
+                        AddToInventory();
                 }
                 catch ( Exception ex )
                 {
