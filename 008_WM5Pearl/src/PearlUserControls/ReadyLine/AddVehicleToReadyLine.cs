@@ -353,7 +353,7 @@ namespace WM5Pearl.PearlUserControls.ReadyLine
             get
             {
                 // Smoking is not checked here, because it always has a value.
-                return (MVA != string.Empty || RegNumber != string.Empty) &&
+                return (MVA != string.Empty || txtReg.Text.Trim() != string.Empty) &&
                         txtBayNumber.Text != string.Empty &&
                         txtReadyLine.Text != string.Empty &&
                         txtMileage.Text != string.Empty &&
