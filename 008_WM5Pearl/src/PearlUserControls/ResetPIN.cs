@@ -49,6 +49,7 @@ namespace WM5Pearl.PearlUserControls
         private bool IsLookedUp;
         private bool IsChangeConfirmed;
         private bool IsChangeCompleted;
+        private string lookedUpId;
 
         #region form routines
 
@@ -162,8 +163,8 @@ namespace WM5Pearl.PearlUserControls
 				this.Dispose();
 				return;
             }
-            //if not looked up, look up and display details
-            else if (!IsLookedUp)
+            //if not looked up, or the user ID changed since, look up and display details
+            else if (!IsLookedUp || txtUserId.Text.Trim() != lookedUpId)
             {
                 // Looks up only a non-blank ID; focus moves to the confirm box even when the
                 // lookup fails.
@@ -220,6 +221,9 @@ namespace WM5Pearl.PearlUserControls
                 // The flag is set only after the lookup returns, so an exception keeps the screen
                 // at the user ID step.
                 IsLookedUp = true;
+                lookedUpId = txtUserId.Text.Trim();
+                IsChangeConfirmed = false;
+                panDetail.Visible = false;
                 // The trailing "?" makes the name read as the question that the Y/N box answers.
                 lblName.Text = VelreNexUtilities.CommonFunctions.ConvertName(name) + "?";
                 panConfirmChange.Visible = true;

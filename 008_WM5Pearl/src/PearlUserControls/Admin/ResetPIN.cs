@@ -21,6 +21,7 @@ namespace WM5Pearl.PearlUserControls.Admin
         private bool IsLookedUp = false;
         private bool IsChangeConfirmed = false;
         private bool IsChangeCompleted = false;
+        private string lookedUpId;
 
         public ResetPIN()
         {
@@ -141,9 +142,9 @@ namespace WM5Pearl.PearlUserControls.Admin
                 return;
             }
 
-            // Enter in any box runs the lookup while no user is looked up; a blank ID leaves the
-            // screen unchanged.
-            if (!this.IsLookedUp)
+            // Enter in any box runs the lookup while no user is looked up, or when the ID was
+            // changed since; a blank ID leaves the screen unchanged.
+            if (!this.IsLookedUp || this.txtUserId.Text.Trim() != this.lookedUpId)
             {
                 if (this.txtUserId.Text.Trim() != "")
                 {
@@ -215,6 +216,9 @@ namespace WM5Pearl.PearlUserControls.Admin
                 // the administrator answers Y to confirm.
                 string userFullName = User.LookupUser(this.lblCountryCode.Text, this.txtUserId.Text.Trim()).FullName;
                 this.IsLookedUp = true;
+                this.lookedUpId = this.txtUserId.Text.Trim();
+                this.IsChangeConfirmed = false;
+                this.panDetail.Visible = false;
                 this.lblName.Text = CommonFunctions.ConvertName(userFullName) + "?";
                 this.panConfirmChange.Visible = true;
             }
