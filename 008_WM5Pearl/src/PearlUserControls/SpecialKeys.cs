@@ -16,8 +16,8 @@ namespace WM5Pearl.PearlUserControls
         Clr = 0x1B,
         Alert = 0x18,
         Space = ' ',
-        Cut = 3,
-        Copy = 24,
+        Cut = 24,
+        Copy = 3,
         Paste = 22
     }
 }
