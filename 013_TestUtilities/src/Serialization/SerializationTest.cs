@@ -29,8 +29,8 @@ namespace TestUtilities.Serialization
 
 		public static T DeserializeFromString<T>(string xml)
 		{
-			// Bytes use the machine's default code page, so characters outside it may not survive.
-			MemoryStream memStream = new MemoryStream(Encoding.Default.GetBytes(xml.ToCharArray()));
+			// The text is read as characters, so any encoding named in its declaration is not applied.
+			StringReader textIn = new StringReader(xml);
 			XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
 			ns.Add("","");
 			XmlSerializer serialiser = new XmlSerializer(typeof(T));
@@ -38,7 +38,7 @@ namespace TestUtilities.Serialization
 			// DTDs are refused and no external resources are fetched while reading.
 			settings.DtdProcessing = DtdProcessing.Prohibit;
 			settings.XmlResolver = null;
-			return (T)serialiser.Deserialize(XmlReader.Create(memStream, settings));
+			return (T)serialiser.Deserialize(XmlReader.Create(textIn, settings));
 		}
 
 		public static string SerializeToString<T>(T obj)
