@@ -57,14 +57,14 @@ namespace WM5PearlClassLibrary.Damage
         #region Merge methods
 
         /// <summary>
-        /// Any character other than '0' at position 5 means missing. The loaded value becomes the
+        /// Any character other than '0' or 'N' at position 5 means missing. The loaded value becomes the
         /// baseline for change tracking.
         /// </summary>
         internal override void ConvertDamageMessageString(string damageMessageString)
         {
             this.DamageCode = damageMessageString.Substring(0, 4);
             this.TypeCode = damageMessageString.Substring(4, 1);
-            this.isMissing = !(damageMessageString[5] == '0');
+            this.isMissing = !(damageMessageString[5] == '0' || damageMessageString[5] == 'N');
             this.startingIsMissing = this.isMissing;
             IsNew = false;
         }
