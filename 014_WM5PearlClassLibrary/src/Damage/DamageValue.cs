@@ -54,6 +54,7 @@ namespace WM5PearlClassLibrary.Damage
         {
             this.currentValue = newValue;
             this.startingValue = newValue;
+            this.deltas.Clear();
         }
 
         /// <summary>
