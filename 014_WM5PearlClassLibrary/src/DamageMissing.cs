@@ -53,8 +53,8 @@ namespace WM5PearlClassLibrary {
         internal override void ConvertDamageMessageString(string damageMessageString) {
             this.DamageCode = damageMessageString.Substring(0, 4);
             this.TypeCode = damageMessageString.Substring(4, 1);
-            // Any character but 0 means missing.
-            this.isMissing = damageMessageString[5] != '0';
+            // Any character but 0 or N means missing.
+            this.isMissing = damageMessageString[5] != '0' && damageMessageString[5] != 'N';
             this.startingIsMissing = this.IsMissing;
             this.IsNew = false;
         }
