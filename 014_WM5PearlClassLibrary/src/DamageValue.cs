@@ -55,9 +55,10 @@ namespace WM5PearlClassLibrary
         /// <param name="newValue"></param>
         internal void ResetValue(int newValue)
         {
-            // Clears the running value but keeps the recorded deltas, so ValueChanged stays true.
+            // Sets the running value and clears the recorded deltas, so ValueChanged becomes false.
             currentValue = newValue;
             startingValue = newValue;
+            deltas.Clear();
         }
 
         public bool ValueChanged
