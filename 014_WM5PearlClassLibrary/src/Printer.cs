@@ -295,15 +295,17 @@ namespace WM5PearlClassLibrary
                 //If date is in the future, use the next smallest date available 
                 if (selectedDate > compareToDate)
                 {
-                    // A future date is moved back to the last day of the month before the selected
-                    // one, but only year and month are rewritten. Selecting 15/03/2010 when today
-                    // is 01/03/2010 gives 2010 and "02", while newDay stays "15".
+                    // A future date is moved back to the month before the selected one, keeping its
+                    // day unless that month lacks it. Selecting 15/03/2010 when today is 01/03/2010
+                    // gives 2010, "02" and "15"; 30/03/2010 gives "28", the last day of February.
                     DateTime newDate = new DateTime(selectedYearInt, selectedMonthInt, 1, 0, 0, 0);
                     TimeSpan ts = new TimeSpan(1, 0, 0, 0);
                     DateTime dt = newDate.Subtract(ts);
 
                     newYear = dt.Year.ToString();
                     newMonth = String.Format("{0:00}", dt.Month);
+                    if (selectedDayInt > dt.Day)
+                        newDay = String.Format("{0:00}", dt.Day);
                 }
                 else
                 {
