@@ -762,7 +762,7 @@ namespace WM5PearlClassLibrary
             damageLookup.Add("veke", "Right Wing Mirror Casing Electric");
             damageLookup.Add("vekf", "Right Front Door Body Trim");
             damageLookup.Add("vekg", "Right Front Step");
-            damageLookup.Add("vekh", "Right Front Step");
+            damageLookup.Add("vekh", "Right Sill");
             damageLookup.Add("vekj", "Right Front Door Handle");
             damageLookup.Add("vela", "Left Side Door");
             damageLookup.Add("velb", "Left Side Door Handle");
