@@ -124,9 +124,9 @@ namespace WM5PearlClassLibrary
 
             returnValue.Lines.Add(new ReportLineBlank());
 
-            // The Start block is added only when both the pickup location and the checkout time
+            // The Start block is left out only when both the pickup location and the checkout time
             // are empty.
-            if (CommonFunctions.IsEmptyString(rentalAgreement.PickupLocationMnemonic) && CommonFunctions.IsEmptyString(rentalAgreement.CheckoutDateTime))
+            if (!CommonFunctions.IsEmptyString(rentalAgreement.PickupLocationMnemonic) || !CommonFunctions.IsEmptyString(rentalAgreement.CheckoutDateTime))
             {
                 returnValue.Lines.Add(new ReportLineTitle(languageCode,
                                                             1,                               // int indent
