@@ -127,7 +127,7 @@ namespace WM5PearlClassLibrary
         /// Wraps a label and its value into printer lines. Each line is CrLf, then the heading font
         /// codes, then a label chunk, then, if present, the indent X position and a value chunk.
         /// The value is only wrapped when the indent is 1; at other indents it is written whole on
-        /// the first line. The loop ends as soon as either the label or the value has been fully
+        /// the first line. The loop ends once both the label and the value have been fully
         /// emitted.
         /// </summary>
         public static string FormatLine(int currentHeading, int currentIndent, string receiptItemString, string valueString)
@@ -142,7 +142,7 @@ namespace WM5PearlClassLibrary
 
             bool moreItemLines = true;
             bool moreValueLines = true;
-            while (moreItemLines && moreValueLines != false)
+            while (moreItemLines || moreValueLines)
             {
                 string item = "";
                 string value = "";
@@ -157,10 +157,11 @@ namespace WM5PearlClassLibrary
                     {
                         // Which are the last spaces
                         int spaces = receiptItemString.Substring(0, maxCharacters).LastIndexOf(" ");
-                        if (spaces == -1) { spaces = maxCharacters; }
+                        int skip = 1;
+                        if (spaces == -1) { spaces = maxCharacters; skip = 0; }
 
                         item = receiptItemString.Substring(0, spaces);
-                        receiptItemString = receiptItemString.Substring(spaces + 1);
+                        receiptItemString = receiptItemString.Substring(spaces + skip);
                     }
                     else
                     {
@@ -168,6 +169,10 @@ namespace WM5PearlClassLibrary
                         receiptItemString = "";
                         moreItemLines = false;
                     }
+                }
+                else
+                {
+                    moreItemLines = false;
                 }
 
                 // Only indent 1 has a value width in ValueCharacters that is used here, so only
@@ -179,10 +184,11 @@ namespace WM5PearlClassLibrary
                     {
                         // Which are the last spaces
                         int spaces = valueString.Substring(0, maxCharacters).LastIndexOf(" ");
-                        if (spaces == -1) { spaces = maxCharacters; }
+                        int skip = 1;
+                        if (spaces == -1) { spaces = maxCharacters; skip = 0; }
 
                         value = valueString.Substring(0, spaces);
-                        valueString = valueString.Substring(spaces + 1);
+                        valueString = valueString.Substring(spaces + skip);
                     }
                     else
                     {
