@@ -60,8 +60,8 @@ namespace WM5PearlClassLibrary
         public static void OnUserLoggedOn(LoginResponse response)
         {
             currentLocation = response.DeviceLocation;
-            // AddReceiptLanguages requires a non-null string in which every '|' entry has at least
-            // three ',' fields.
+            // AddReceiptLanguages returns null for a null or empty string and skips '|' entries
+            // with fewer than three ',' fields.
             receiptLanguages = AddReceiptLanguages(response.Languages);
             maxDayDistance = response.MaximumDayDistance;
             refuelMax = response.MaximumRefuel;
@@ -375,22 +375,29 @@ namespace WM5PearlClassLibrary
         /// <returns></returns>
         private static Language[] AddReceiptLanguages(string sLanguageList)
         {
-            // Split always returns at least one element, so the null return below is never
-            // reached, and an empty string throws at arrCountry[1]. Example:
+            // A null or empty list, or one with no usable entries, gives null. Example:
             // "a,EN,English|b,FR,French" builds two languages from fields 1 and 2 of each entry.
+            if (String.IsNullOrEmpty(sLanguageList))
+            {
+                return null;
+            }
             string[] arrLanguage = sLanguageList.Split('|');
             if (arrLanguage.Length == 0)
             {
                 return null;
             }
-            Language[] languages = new Language[arrLanguage.Length];
+            List<Language> languages = new List<Language>();
             for (int i = 0; i < arrLanguage.Length; i++)
             {
                 string sCurrentLanguage = arrLanguage[i];
                 string[] arrCountry = sCurrentLanguage.Split(',');
-                languages[i] = new Language(arrCountry[1], arrCountry[2]);
+                if (arrCountry.Length < 3)
+                {
+                    continue;
+                }
+                languages.Add(new Language(arrCountry[1], arrCountry[2]));
             }
-            return languages;
+            return languages.Count == 0 ? null : languages.ToArray();
         }
 
         /// <summary>
