@@ -186,6 +186,7 @@ namespace WM5PearlClassLibrary
 			try
 			{
 			    ServiceFacadeSingleton.ServiceFacade.AuthenticateUser(new UserId(countryId, userName), userPassword);
+			    loggedOn = true;
 			}
 			catch (Exception e)
 			{
