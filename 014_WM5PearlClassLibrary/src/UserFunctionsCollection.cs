@@ -69,7 +69,7 @@ namespace WM5PearlClassLibrary
         {
             UsersAvailableFunction result;
            
-            FieldInfo[] fields = typeof(UsersAvailableFunction).GetFields();
+            FieldInfo[] fields = typeof(UsersAvailableFunction).GetFields(BindingFlags.Public | BindingFlags.Static);
 
             foreach (FieldInfo field in fields)
             {
