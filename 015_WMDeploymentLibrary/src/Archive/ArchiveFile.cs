@@ -190,7 +190,14 @@ namespace WMDeploymentLibrary.Archive
         private static MemoryStream ReadBlob( Stream inputStream, int length )
         {
             byte[] blob = new byte[length];
-            inputStream.Read( blob, 0, length );
+            int offset = 0;
+            while ( offset < length )
+            {
+                int read = inputStream.Read( blob, offset, length - offset );
+                if ( read <= 0 )
+                    throw new EndOfStreamException();
+                offset += read;
+            }
             MemoryStream stream = new MemoryStream( blob, 0, length );
             return stream;
         }
@@ -199,9 +206,11 @@ namespace WMDeploymentLibrary.Archive
             while ( length > 0 )
             {
                 int toRead = Math.Min( BUFFER_SIZE, length );
-                inputStream.Read( buffer, 0, toRead );
-                outputStream.Write( buffer, 0, toRead );
-                length -= toRead;
+                int read = inputStream.Read( buffer, 0, toRead );
+                if ( read <= 0 )
+                    throw new EndOfStreamException();
+                outputStream.Write( buffer, 0, read );
+                length -= read;
             }
         }
 
@@ -234,7 +243,7 @@ namespace WMDeploymentLibrary.Archive
             {
                 destinationPath = dest.Child( item.RelativePath );
                 DirectoryHelper.EnsureDirectoryExists( destinationPath.Parent );
-                System.IO.File.Copy( item.AlternativeSource, destinationPath.FullPath, true );
+                System.IO.File.Copy( ItemSourcePath( item ).FullPath, destinationPath.FullPath, true );
 
             }
         }
