@@ -24,9 +24,9 @@ namespace WMDeploymentLibrary.FileHelper
 			{
 				foreach (FilePath file in relativePaths)
 				{
-					// This creates the relative parent as given, which is not joined onto
+					// This creates the parent of the target file, joined onto
 					// targetPath.
-					DirectoryHelper.EnsureDirectoryExists(file.Parent);
+					DirectoryHelper.EnsureDirectoryExists(targetPath.Child(file).Parent);
 					System.IO.File.Copy(sourcePath.Child(file).FullPath, targetPath.Child(file).FullPath);
 					meter.Step();
 				}
