@@ -50,7 +50,7 @@ namespace WMDeploymentLibrary.FileHelper
 			}
 		}
 
-		public FilePath(FilePath toCopy):this(toCopy.path, toCopy.isAbsolute)
+		public FilePath(FilePath toCopy):this(new List<string>(toCopy.path), toCopy.isAbsolute)
 		{
 		}
 
@@ -60,8 +60,8 @@ namespace WMDeploymentLibrary.FileHelper
 		}
 
 		/// <summary>
-		/// The list is shared and not copied, so the copy constructor aliases the original's
-		/// segments.
+		/// The list is shared and not copied, so the copy constructor passes in a fresh copy of
+		/// the original's segments.
 		/// </summary>
 		FilePath(List<string> path, bool isAbsolute)
 		{
