@@ -49,9 +49,9 @@ namespace VelreNexMessageLibrary.Transport
 
         public static void AddCookieIfNeeded(string sessionHeader)
         {
-            // Reads only the first Set-Cookie in the header. The greedy name group runs to the
-            // last "=" before the value, and a cookie without a trailing ";" is not matched.
-            Regex regex = new Regex("Set-Cookie: (.+)=([^;]+);");
+            // Reads only the first Set-Cookie in the header. The name group stops at the first
+            // "=", and a cookie without a trailing ";" is not matched.
+            Regex regex = new Regex("Set-Cookie: ([^=;]+)=([^;]+);");
             Match m = regex.Match(sessionHeader);
 
             if (m.Success)
