@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 
 namespace VelreNexUtilities
@@ -20,10 +21,10 @@ namespace VelreNexUtilities
         private static Rectangle AdjustRectangle(Rectangle originalRectangle, SizeF adjustedSize)
         {
             Rectangle adjustedRectangle = originalRectangle;
-            adjustedRectangle.Width = (int)adjustedSize.Width;
-            adjustedRectangle.Height = (int)adjustedSize.Height;
+            adjustedRectangle.Width = (int)Math.Ceiling(adjustedSize.Width);
+            adjustedRectangle.Height = (int)Math.Ceiling(adjustedSize.Height);
 
-            // E.g. rectangle width 100, text width 40.6: width becomes 40 and the offset is
+            // E.g. rectangle width 100, text width 40.6: width becomes 41 and the offset is
             // (int)29.7 = 29. Text wider than the rectangle gives a negative offset, so it spills
             // out equally on both sides.
             int xAdjustment = GetAdjustment(originalRectangle.Width, adjustedSize.Width);
