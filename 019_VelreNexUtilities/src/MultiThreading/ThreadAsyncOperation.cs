@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 
 namespace VelreNexUtilities.MultiThreading
@@ -48,7 +49,14 @@ namespace VelreNexUtilities.MultiThreading
 		{
 			if (!isComplete && (autoResetEvent != null))
 			{
-				autoResetEvent.WaitOne(milliseconds, false);
+				try
+				{
+					autoResetEvent.WaitOne(milliseconds, false);
+				}
+				catch (ObjectDisposedException)
+				{
+					// The worker has already finished and closed the event.
+				}
 			}
 		}
 
