@@ -41,6 +41,7 @@ namespace VelreNexUtilities {
                     if (this.EnvironmentSupportsNetworkStatus) {
                         this.connectionsCountMonitor.Changed += new ChangeEventHandler(this.NetworkWatcher_Changed);
                     }
+                    this.checkNetworkStateThread.IsBackground = true;
                     this.checkNetworkStateThread.Start();
                     this.started = true;
                 }
@@ -67,7 +68,7 @@ namespace VelreNexUtilities {
         private void NetworkWatcher_Changed(object sender, ChangeEventArgs args) {
 
             if (this.checkNetworkStateThread != null) {
-                this.DetermineNetworkState();                
+                this.OnNetworkStatusDetermined((SystemState.ConnectionsCount > 0) && this.IsUrlReachable());
             }
         }
 
