@@ -131,9 +131,10 @@ namespace WMVehicleInventoryServiceFacade
                         vehicleInventoryService.Url = this.serviceUrl;
 
                         ServiceRequest serviceRequest;
+                        int failures = 0;
                         // A request that fails while the service is still reachable is requeued at
-                        // the back and tried again in the same pass. A request that always fails
-                        // therefore keeps repeating until the service becomes unreachable.
+                        // the back. The pass ends once as many requests have failed as are queued;
+                        // they are tried again on the next enqueue or availability event.
                         while (!connectionProblem &&
                                queuedServiceRequests.Dequeue(out serviceRequest))
                         {
@@ -153,6 +154,10 @@ namespace WMVehicleInventoryServiceFacade
                                 if (!networkStatusWatcher.IsUrlReachable())
                                 {
                                     connectionProblem = true;
+                                }
+                                else if (++failures >= queuedServiceRequests.Count)
+                                {
+                                    break;
                                 }
                             }
                         }
