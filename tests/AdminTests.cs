@@ -22,6 +22,15 @@ namespace Tests
             return app.Server.Data.Users.SingleOrDefault(u => u.Id == "GB" + id);
         }
 
+        /// <summary>The user taps a box of the current screen and types over what it holds.</summary>
+        private void Retype(string box, string text)
+        {
+            System.Windows.Forms.TextBox field = (System.Windows.Forms.TextBox)app.Screen.Controls.Find(box, true)[0];
+            field.Focus();
+            field.SelectAll();
+            app.Type(text);
+        }
+
         [Test]
         public void AUserChangesTheirOwnPin()
         {
@@ -35,7 +44,8 @@ namespace Tests
             app.Enter();
             app.Type("\b\b\b\b1111\r5555\r5556\r");   // new PINs that differ start again
             Assert.AreEqual("1111", ServerUser("1001").Pin);
-            app.Type("5555\r5555\r");
+            app.Type("55554\b");            // a wrong digit taken back keeps the old PIN accepted
+            app.Type("\r5555\r");
             StringAssert.Contains("PIN Changed", app.Text);
             Assert.AreEqual("5555", ServerUser("1001").Pin);
         }
@@ -44,7 +54,8 @@ namespace Tests
         public void AResetPinMustBeChangedAtTheNextLogon()
         {
             app.LogOnToMainMenu();
-            app.Type("gb1002\r");
+            app.Type("gb1003\ry");
+            Retype("txtUserId", "1002\r");  // another ID after the confirmation is looked up again
             StringAssert.Contains("Tom Reed", app.Text);
             app.Type("y\r7777\r7777\r");
             StringAssert.Contains("Success", app.Text);
@@ -97,7 +108,11 @@ namespace Tests
         public void ADeletedUserCanNoLongerLogOn()
         {
             app.LogOnToMainMenu();
-            app.Type("ge1003\r");
+            app.Type("ge1002\ry");
+            Retype("txtUserId", "1003\r");  // another ID after the confirmation is looked up first
+            Assert.IsNotNull(ServerUser("1002"));
+            Assert.IsNotNull(ServerUser("1003"));
+            StringAssert.Contains("Paul West", app.Text);
             app.Type("y\r");
             Assert.IsNull(ServerUser("1003"));
             app.Enter();

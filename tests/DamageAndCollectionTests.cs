@@ -82,7 +82,9 @@ namespace Tests
             Assert.IsInstanceOf<WM5Pearl.PearlUserControls.VehicleDetailCollection>(app.Screen);
             app.Enter();
             Assert.IsInstanceOf<CheckInCollection>(app.Screen);
-            app.Type("8300\r6\rn\r\ry\r");   // km, fuel, refuelled, preference, no damage to view
+            app.Type("8300\r");              // 300 km of the 576 that 6/8 of the tank gives
+            StringAssert.Contains("+/- 2.5", app.Text);
+            app.Type("6\rn\r\ry\r");         // fuel, refuelled, preference, no damage to view
             Assert.IsInstanceOf<CollectionFee>(app.Screen);
             StringAssert.Contains("35.00", app.Text);
             app.Type("a\r40\r");

@@ -76,6 +76,14 @@ namespace Tests
             handheld.Scan("300000002");
             Assert.IsInstanceOf<ErrorControl>(app.Screen, "damage maintenance takes vehicles only");
             StringAssert.Contains("Document code 300000002 was scanned", app.Text);
+
+            app.Enter();
+            app.GoBack();
+            app.Type("fa");
+            handheld.Scan("B07");
+            StringAssert.DoesNotContain("added to INV", app.Text, "a bay number is no vehicle to count");
+            handheld.Scan("1000002");
+            StringAssert.Contains("Vehicle 1000002 added to INV", app.Text);
         }
 
         [Test]

@@ -63,6 +63,7 @@ namespace TestUtilities.Serialization
 			Example testObj = new Example("Hello");
 			string result = SerializationTest.SerializeToString<Example>(testObj);
 			Assert.IsNotEmpty(result);
+			Assert.AreEqual(testObj, SerializationTest.DeserializeFromString<Example>(result));
 		}
 	}
 }
