@@ -62,8 +62,8 @@ namespace WMDeviceSpecific.Device
             Int32 idSize = BitConverter.ToInt32(outBuff, 16);
 
             // Convert GUID to string
-            StringBuilder foo = new StringBuilder();
-            foo.Append(String.Format("{0:X8}-{1:X4}-{2:X4}-{3:X4}-",
+            StringBuilder deviceId = new StringBuilder();
+            deviceId.Append(String.Format("{0:X8}-{1:X4}-{2:X4}-{3:X4}-",
                 BitConverter.ToInt32(outBuff, preset + 00),
                 BitConverter.ToInt16(outBuff, preset + 04),
                 BitConverter.ToInt16(outBuff, preset + 06),
@@ -72,10 +72,10 @@ namespace WMDeviceSpecific.Device
             // idSize must stay within 256, or indexing throws.
             for (int i = idOffset; i < idOffset + idSize; i++)
             {
-                foo.Append(String.Format("{0:X2}", outBuff[i]));
+                deviceId.Append(String.Format("{0:X2}", outBuff[i]));
             }
 			
-            return foo.ToString();
+            return deviceId.ToString();
         }
 
         #endregion Device Stuff
