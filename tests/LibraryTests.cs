@@ -18,7 +18,7 @@ using WM5PearlClassLibrary.Printing;
 namespace Tests
 {
     /// <summary>
-    /// The rules of the class libraries the jobs rest on: damage strings and their edits, and the
+    /// The rules of the class libraries the screens rest on: damage strings and their edits, and the
     /// 017 messaging (request serialisation, reply parsing, error mapping, charges).
     /// </summary>
     [TestFixture, NonParallelizable]
