@@ -24,19 +24,19 @@ namespace WMDeviceSpecific.Device
     [StructLayout(LayoutKind.Sequential)]
     public struct LINEGENERALINFO
     {
-        public int dwManufacturerOffset;
-        public int dwManufacturerSize;
-        public int dwModelOffset;
-        public int dwModelSize;
-        public int dwNeededSize;
-        public int dwRevisionOffset;
-        public int dwRevisionSize;
-        public int dwSerialNumberOffset;
-        public int dwSerialNumberSize;
-        public int dwSubscriberNumberOffset;
-        public int dwSubscriberNumberSize;
         public int dwTotalSize;
+        public int dwNeededSize;
         public int dwUsedSize;
+        public int dwManufacturerSize;
+        public int dwManufacturerOffset;
+        public int dwModelSize;
+        public int dwModelOffset;
+        public int dwRevisionSize;
+        public int dwRevisionOffset;
+        public int dwSerialNumberSize;
+        public int dwSerialNumberOffset;
+        public int dwSubscriberNumberSize;
+        public int dwSubscriberNumberOffset;
 
     }
 
