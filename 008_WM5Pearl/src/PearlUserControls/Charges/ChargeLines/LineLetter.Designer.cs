@@ -29,7 +29,7 @@ namespace WM5Pearl.PearlUserControls.Charges.ChargeLines
         private void InitializeComponent()
         {
             this.lblLetter = new System.Windows.Forms.Label();
-            
+            base.InitializeComponent(false);
             this.panMain.Controls.Add(this.lblLetter);
             this.lblLetter.BackColor = System.Drawing.SystemColors.WindowText;
             this.lblLetter.Font = new System.Drawing.Font("Tahoma", 11F, System.Drawing.FontStyle.Bold);

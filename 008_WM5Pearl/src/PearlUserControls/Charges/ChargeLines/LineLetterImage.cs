@@ -79,7 +79,7 @@ namespace WM5Pearl.PearlUserControls.Charges.ChargeLines
 			//
 			// panMain
 			//
-			this.panMain.SuspendLayout();
+			InitializeComponent(false);
 			//
 			// picImage
 			//
