@@ -614,7 +614,7 @@ namespace WM5Pearl.PearlUserControls.CheckIn
 					break;
 
 				case 'B':
-					if ( isCheckInReady || IsDamageViewed )
+					if ( isCheckInReady || ( IsDamageViewed && DataEntryValidation.MilesValid( View.MilesOnCheckIn ) && DataEntryValidation.FuelUsedValid( View.FuelOnCheckIn ) ) )
 					{
 						// Existing damage must be viewed once before submitting. Setting the flag
 						// first stops the prompt from repeating.
