@@ -167,8 +167,8 @@ namespace WM5Pearl.PearlUserControls.FuelReconcilliation
                     if (Settings.KeyMappings.IsEnterChar(e.KeyChar) && txtMileage.Text != "")
                     {
                         //check the Distance travelled
-                        int ciDistance = int.Parse(lblCheckInDistance.Text);
-                        int newDistance = int.Parse(txtMileage.Text);
+                        int ciDistance = CommonFunctions.GetIntValue(lblCheckInDistance.Text);
+                        int newDistance = CommonFunctions.GetIntValue(txtMileage.Text);
                         // This call also shows or hides the confirm row. For example, check-in
                         // 1000 and entry 990 give -10, which shows the prompt. An entry of 1000 or
                         // more hides it again.
