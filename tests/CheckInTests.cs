@@ -89,8 +89,8 @@ namespace Tests
             app.Type("a\r300000003\r");
             app.Enter();
             app.Type("a");                   // time: delayed
-            DateTime yesterday = DateTime.Now.AddDays(-1);
-            app.Type(yesterday.Day.ToString("00") + "\r10\r30\r");
+            DateTime delayed = DateTime.Now.AddHours(-12);     // after the check-out, a day ago
+            app.Type(delayed.Day.ToString("00") + "\r" + delayed.Hour.ToString("00") + "\r" + delayed.Minute.ToString("00") + "\r");
             app.Type("30000\r");             // lower than at check-out
             StringAssert.Contains("Correct ?", app.Text);
             System.Windows.Forms.Control fuel = app.Screen.Controls.Find("txtFuelUsed", true).Single();
@@ -105,7 +105,7 @@ namespace Tests
 
             MerlinServer.CheckIn checkIn = Agreement("300000003").CheckIn;
             Assert.AreEqual("Delayed", checkIn.Dot);
-            Assert.AreEqual(new DateTime(yesterday.Year, yesterday.Month, yesterday.Day, 10, 30, 0), checkIn.In);
+            Assert.AreEqual(new DateTime(delayed.Year, delayed.Month, delayed.Day, delayed.Hour, delayed.Minute, 0), checkIn.In);
             Assert.AreEqual(30000, checkIn.Km);
         }
 
